@@ -9,24 +9,16 @@ using Microsoft.Extensions.Caching.Memory;
 using Microsoft.AspNetCore.Http;
 using net.ralbezo.spring.framework.web.dao;
 using Microsoft.OpenApi.Models;
-using net.ralbezo.spring.framework.web.excepcion;
-using net.ralbezo.spring.proceso.modelo;
-using net.ralbezo.spring.planilla.modelo;
 using net.ralbezo.spring.planilla.dao.impl;
-using net.ralbezo.spring.sistema.modelo;
 using net.ralbezo.spring.sistema.dao.impl;
-using net.ralbezo.spring.core.dto;
 using net.ralbezo.spring.core.dao.impl;
 using net.ralbezo.spring.proceso.dao.impl;
 using net.ralbezo.spring.proceso.servicio.impl;
 using net.ralbezo.spring.planilla.servicio.impl;
 using net.ralbezo.spring.sistema.servicio.impl;
 using net.ralbezo.spring.rrhh.dao.impl;
-using net.ralbezo.spring.rrhh.modelo;
 using net.ralbezo.spring.rrhh.servicio.impl;
 using net.ralbezo.spring.planilla.servicio.validar;
-using net.ralbezo.spring.rrhh.servicio.dto;
-using net.ralbezo.spring.framework.web.filtro;
 
 
 internal class Program
@@ -64,6 +56,10 @@ internal class Program
         builder.Services.AddLogging();
 
         //DEVS: Ruteo de BD
+        // BaseDatos:Proveedor "PostgreSQL" picks the PostgreSQL stand-in; SQL Server is the default.
+        if (builder.Configuration["BaseDatos:Proveedor"] == "PostgreSQL")
+            builder.Services.AddDbContext<GenericoDbContext>(options => options.UseNpgsql(builder.Configuration.GetConnectionString("dbSpringNetRrhh")), ServiceLifetime.Scoped, ServiceLifetime.Scoped);
+        else
         builder.Services.AddDbContext<GenericoDbContext>(options => options.UseSqlServer(builder.Configuration.GetConnectionString("dbSpringNetRrhh"), sqlServerOptionsAction: null), ServiceLifetime.Scoped, ServiceLifetime.Scoped);
         
         //PLANILLA: modulo en donde se ejecutan los procesos de planilla

@@ -1,4 +1,3 @@
-using net.ralbezo.spring.framework.comun.excepcion;
 
 namespace net.ralbezo.spring.contabilidad.dominio;
 /// <summary>

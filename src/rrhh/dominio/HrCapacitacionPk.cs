@@ -1,6 +1,5 @@
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
-using Utilitario;
 
 namespace net.ralbezo.spring.rrhh.dominio
 {

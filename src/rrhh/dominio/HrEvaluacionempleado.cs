@@ -1,8 +1,6 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
-using Ralbezo.Framework.Core.Utils;
-using Ralbezo.Framework.Core.Validations;
 
 namespace net.ralbezo.spring.rrhh.dominio
 {

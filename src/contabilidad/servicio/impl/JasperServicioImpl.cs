@@ -6,7 +6,6 @@ using Microsoft.Extensions.Logging;
 using net.ralbezo.spring.asistencia.dao.impl;
 using net.ralbezo.spring.contabilidad.dominio;
 using net.ralbezo.spring.framework.core;
-using net.ralbezo.spring.framework.util;
 using net.ralbezo.spring.framework.web.servicio.impl;
 
 namespace net.ralbezo.spring.contabilidad.servicio.impl

@@ -5,14 +5,11 @@ using System.Web;
 using Microsoft.EntityFrameworkCore;
 using net.ralbezo.spring.framework.constante;
 using net.ralbezo.spring.framework.core;
-using net.ralbezo.spring.framework.core.dao;
 using net.ralbezo.spring.framework.core.dominio;
 using net.ralbezo.spring.framework.core.dominio.dto;
-using net.ralbezo.spring.framework.util;
 using net.ralbezo.spring.framework.web.dao;
 using net.ralbezo.spring.framework.web.dao.impl;
 using net.ralbezo.spring.planilla.dominio;
-using net.ralbezo.spring.planilla.web.dao;
 
 namespace net.ralbezo.spring.planilla.dao.impl
 {

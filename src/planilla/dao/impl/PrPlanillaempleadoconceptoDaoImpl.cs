@@ -2,8 +2,6 @@ using Microsoft.Data.SqlClient;
 using net.ralbezo.spring.framework.constante;
 using net.ralbezo.spring.framework.core.dominio;
 using net.ralbezo.spring.framework.core.dominio.dto;
-using net.ralbezo.spring.framework.core.excepciones;
-using net.ralbezo.spring.framework.excepciones;
 using net.ralbezo.spring.framework.web.dao;
 using net.ralbezo.spring.framework.web.dao.impl;
 using net.ralbezo.spring.planilla.dominio;

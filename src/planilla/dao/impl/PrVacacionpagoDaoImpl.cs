@@ -2,7 +2,6 @@ using net.ralbezo.spring.framework.core.dominio;
 using net.ralbezo.spring.framework.core.dominio.filtro;
 using net.ralbezo.spring.framework.web.dao;
 using net.ralbezo.spring.framework.web.dao.impl;
-using net.ralbezo.spring.planilla.aplicacion;
 using net.ralbezo.spring.planilla.dominio;
 using System;
 using System.Collections.Generic;

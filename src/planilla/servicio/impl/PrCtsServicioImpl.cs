@@ -130,7 +130,7 @@ namespace net.ralbezo.spring.planilla.servicio.impl {
 
                 parametroList.Add(new ParametroPersistenciaGenerico("p_monto_depositar_basico", ConstanteUtil.TipoDato.LETRAS, UDecimal.obtenerMonto2DecimalesDef0(dtoCts.montoLocal)));
 
-                int? codigoEncargadoPlanillas = this.prPlanillaempleadoDao.parametroObtenerValorInteger("RESPONSCTS", "PR", usuario.CompaniaCodigo.Substring(0,6));
+                int? codigoEncargadoPlanillas = (int?)this.prPlanillaempleadoDao.parametroObtenerValorInteger("RESPONSCTS", "PR", usuario.CompaniaCodigo.Substring(0,6));
                 if (codigoEncargadoPlanillas != null) {
                     net.ralbezo.spring.core.dominio.dto.DtoEmpleadoBasico responsablePlanilla = this.prPlanillaempleadoDao.obtenerDatosBasicosDelResponsable(Convert.ToInt32(codigoEncargadoPlanillas), usuario.CompaniaCodigo);
                     if (responsablePlanilla != null) {

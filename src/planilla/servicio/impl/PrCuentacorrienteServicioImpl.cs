@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using net.ralbezo.spring.planilla.dominio;
-using net.ralbezo.spring.planilla.dao.interfaz;
 using net.ralbezo.spring.framework.web.servicio.impl;
 using net.ralbezo.spring.framework.core.dominio;
 using net.ralbezo.spring.planilla.dao.impl;

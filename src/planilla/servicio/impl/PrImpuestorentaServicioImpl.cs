@@ -10,7 +10,6 @@ using net.ralbezo.spring.sistema.dominio.dto;
 using net.ralbezo.spring.sistema.servicio.impl;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.DependencyInjection;
-using net.ralbezo.spring.framework.core.dominio.seguridad;
 using net.ralbezo.spring.planilla.dominio;
 using net.ralbezo.spring.core.dominio.dto;
 namespace net.ralbezo.spring.planilla.servicio.impl
@@ -123,7 +122,7 @@ namespace net.ralbezo.spring.planilla.servicio.impl
                 listaParametro.Add(new ParametroPersistenciaGenerico("p_ejercicio_inicio", ConstanteUtil.TipoDato.String, ejercicioInicio));
                 listaParametro.Add(new ParametroPersistenciaGenerico("p_ejercicio_fin", ConstanteUtil.TipoDato.String, ejercicioFin));
                 listaParametro.Add(new ParametroPersistenciaGenerico("p_flag_nacionalidad", ConstanteUtil.TipoDato.String,obtenerNacionalidad(dto.flagDomicilio,dto.nacionalidad)));
-                int? responsable = prPlanillaempleadoDao.parametroObtenerValorInteger("RESPONSIR", "PR", ((UsuarioSeguridad)usuario).CompaniaCodigo.Substring(0,6));
+                int? responsable = (int?)prPlanillaempleadoDao.parametroObtenerValorInteger("RESPONSIR", "PR", ((UsuarioSeguridad)usuario).CompaniaCodigo.Substring(0,6));
                 if (responsable.HasValue){
                     DtoEmpleadoBasico dtoEmpleado = prPlanillaempleadoDao.obtenerDatosBasicosDelResponsable(Convert.ToInt32(responsable), ((UsuarioSeguridad)usuario).CompaniaCodigo); 
                     if (dtoEmpleado != null){

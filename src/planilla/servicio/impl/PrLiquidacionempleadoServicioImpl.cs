@@ -146,10 +146,10 @@ namespace net.ralbezo.spring.planilla.servicio.impl
             // Each half is 50,000, and over 250 total days that is 200 per day. A null porcentaje,
             // totalDias or totalRemun throws InvalidOperationException. A zero divisor throws
             // DivideByZeroException. A null rentaNeta makes every derived amount null.
-            decimal? montoOriginal = (utilidad.rentaNeta * utilidad.porcentaje.Value) / CONSTANTE_100;
+            decimal? montoOriginal = (utilidad.rentaNeta * (decimal)utilidad.porcentaje.Value) / CONSTANTE_100;
             decimal? montoDist = montoOriginal / CONSTANTE_2;
-            decimal? montoMeses = montoDist / utilidad.totalDias.Value;
-            decimal? montoRemune = montoDist / utilidad.totalRemun.Value;
+            decimal? montoMeses = montoDist / (decimal)utilidad.totalDias.Value;
+            decimal? montoRemune = montoDist / (decimal)utilidad.totalRemun.Value;
 
             parametros.Add(new ParametroPersistenciaGenerico("p_monto_distr", ConstanteUtil.TipoDato.CLC, UDecimal.obtenerMonto2DecimalesDef0(montoOriginal)));
             parametros.Add(new ParametroPersistenciaGenerico("p_monto_dias", ConstanteUtil.TipoDato.CLC, UDecimal.obtenerMonto2DecimalesDef0(montoMeses)));

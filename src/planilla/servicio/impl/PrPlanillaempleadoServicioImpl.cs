@@ -21,7 +21,6 @@ using net.ralbezo.spring.rrhh.dao.impl;
 using net.ralbezo.spring.sistema.constante;
 using net.ralbezo.spring.sistema.dominio;
 using net.ralbezo.spring.sistema.dominio.dto;
-using net.ralbezo.spring.sistema.dominio.Enumerado;
 using net.ralbezo.spring.sistema.servicio.impl;
 using System;
 using System.Collections.Generic;

@@ -3,7 +3,6 @@ using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using Microsoft.AspNetCore.Http;
 using net.ralbezo.spring.framework.web.servicio.impl;
-using net.ralbezo.spring.framework.core.Constante;
 using net.ralbezo.spring.framework.core.dominio;
 using net.ralbezo.spring.framework.core.dominio.filtro;
 using net.ralbezo.spring.framework.core;
@@ -11,7 +10,6 @@ using net.ralbezo.spring.planilla.dao.impl;
 using net.ralbezo.spring.planilla.dto;
 using net.ralbezo.spring.planilla.dominio;
 using net.ralbezo.spring.planilla.servicio.validar;
-using net.ralbezo.spring.util;
 using System.Collections.Generic;
 namespace net.ralbezo.spring.planilla.servicio.impl
 {

@@ -8,26 +8,15 @@ using net.ralbezo.spring.rrhh.dominio;
 using System.Linq;
 using net.ralbezo.spring.framework.core;
 using net.ralbezo.spring.framework.core.dominio;
-using net.ralbezo.spring.framework.util;
-using net.ralbezo.spring.framework.db;
 using DbType = net.ralbezo.spring.framework.constante.ConstanteUtil.TipoDato;
-using net.ralbezo.spring.rrhh.dominio.constante;
 using net.ralbezo.spring.core.dominio.dto;
-using net.ralbezo.spring.framework.core.dominio.sql;
 using net.ralbezo.spring.framework.web.dao;
 using static net.ralbezo.spring.framework.core.dominio.MensajeUsuario;
 using net.ralbezo.spring.framework.core.dominio.filtro;
-using net.ralbezo.spring.framework.extensiones;
-using net.ralbezo.spring.framework.util.excepcion;
 using net.ralbezo.spring.core.dominio;
-using net.ralbezo.spring.framework.core.dominio.archivoexcel;
 using net.ralbezo.spring.core.dao;
 using net.ralbezo.spring.framework.core.dominio.dto;
 using net.ralbezo.spring.framework.constante;
-using net.ralbezo.spring.core.dao.plan;
-using net.ralbezo.spring.framework.web.dao.constante;
-using RoyalPlanilla.gec.core.PermisoEmpleado.dominio;
-using RoyalPlanilla.gec.core.SalFecmov.dominio;
 
 namespace net.ralbezo.spring.rrhh.dao.impl
 {

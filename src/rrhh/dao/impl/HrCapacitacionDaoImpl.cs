@@ -2,13 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using net.ralbezo.spring.framework.constante;
-using net.ralbezo.spring.framework.util;
 using net.ralbezo.spring.framework.web.dao;
 using net.ralbezo.spring.framework.web.dao.impl;
 using net.ralbezo.spring.rrhh.dominio;
 using net.ralbezo.spring.framework.core.dominio;
-using net.ralbezo.spring.framework.core.dao;
-using net.ralbezo.spring.framework.core.excepciones;
 
 namespace net.ralbezo.spring.rrhh.dao.impl
 {

@@ -1,23 +1,10 @@
 using System;
 using System.Data;
-using net.ralbezo.spring.util;
-using net.ralbezo.spring.constante;
 using System.Linq;
 using System.Linq.Expressions;
-using net.ralbezo.spring.framework.dao.impl;
-using net.ralbezo.spring.framework.util;
-using net.ralbezo.spring.framework.dao;
-using net.ralbezo.spring.framework.controller;
-using net.ralbezo.spring.framework.interceptor;
 using net.ralbezo.spring.framework.core.dominio;
 using net.ralbezo.spring.framework.web.dao.impl;
 using net.ralbezo.spring.framework.web.dao;
-using net.ralbezo.spring.framework.service;
-using net.ralbezo.spring.framework.seguridad;
-using net.ralbezo.spring.framework.vista;
-using net.ralbezo.spring.framework.vista.grilla;
-using net.ralbezo.spring.framework.vista.grilla.dominio;
-using net.ralbezo.spring.framework.core.modelo;
 using net.ralbezo.spring.rrhh.dominio;
 using System.Data.Common;
 

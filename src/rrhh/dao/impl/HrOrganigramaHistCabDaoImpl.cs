@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using net.ralbezo.spring.framework.core;
-using net.ralbezo.spring.framework.util;
 using net.ralbezo.spring.framework.web.dao;
 using net.ralbezo.spring.framework.web.dao.impl;
 using net.ralbezo.spring.rrhh.dominio;

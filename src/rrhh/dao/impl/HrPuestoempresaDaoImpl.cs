@@ -2,7 +2,6 @@ using Microsoft.Extensions.DependencyInjection;
 using net.ralbezo.spring.framework.constante;
 using net.ralbezo.spring.framework.core;
 using net.ralbezo.spring.framework.core.dominio;
-using net.ralbezo.spring.framework.util;
 using net.ralbezo.spring.framework.web.dao;
 using net.ralbezo.spring.framework.web.dao.impl;
 using net.ralbezo.spring.rrhh.dominio;

@@ -52,7 +52,7 @@ public class HrPuestofuncionesDaoImpl : GenericoDaoImpl<HrPuestofunciones>
     {
         // Only rows with state "A" are returned.
         var oHrPuestofunciones =
-            getCriteria().Where(p => p.Estado == "A" && p.Pk.Codigopuesto == puesto);
+            getCriteria().Where(p => p.Estado == "A" && p.Codigopuesto == puesto);
         return oHrPuestofunciones.ToList();
     }
 

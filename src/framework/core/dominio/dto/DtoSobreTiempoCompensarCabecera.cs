@@ -1,5 +1,4 @@
 using System;
-using net.ralbezo.spring.framework.core.utility;
 
 namespace net.ralbezo.spring.framework.core.dominio.dto
 {
