@@ -96,6 +96,7 @@ internal class Program
 		builder.Services.AddTransient<net.ralbezo.spring.sistema.dao.impl.SyReporteDaoImpl, net.ralbezo.spring.sistema.dao.impl.SyReporteDaoImpl>();
 
         builder.Services.AddTransient<net.ralbezo.spring.core.dao.impl.CompanyownerrecursoDaoImpl, net.ralbezo.spring.core.dao.impl.CompanyownerrecursoDaoImpl>();
+        builder.Services.AddTransient<net.ralbezo.spring.asistencia.dao.impl.AsAccesosdiariosDaoImpl, net.ralbezo.spring.asistencia.dao.impl.AsAccesosdiariosDaoImpl>();
         
         // Services are registered by concrete class and are transient. Each consumer gets its own
         // instance, so no state is kept between calls.
@@ -143,6 +144,7 @@ internal class Program
 
         //SISTEMA
         builder.Services.AddTransient<net.ralbezo.spring.sistema.servicio.impl.SyReporteServicioImpl, net.ralbezo.spring.sistema.servicio.impl.SyReporteServicioImpl>();
+        builder.Services.AddTransient<net.ralbezo.spring.contabilidad.servicio.impl.JasperServicioImpl, net.ralbezo.spring.contabilidad.servicio.impl.JasperServicioImpl>();
 
         //RRHH
         builder.Services.AddTransient< net.ralbezo.spring.rrhh.servicio.impl.HrEmpleadoObjetivosServicioImpl,  net.ralbezo.spring.rrhh.servicio.impl.HrEmpleadoObjetivosServicioImpl >();

@@ -26,6 +26,7 @@ namespace net.ralbezo.spring.contabilidad.servicio.impl
             this.servicioProveedor = _servicioProveedor;
             this._logger = ((ILoggerFactory)this.servicioProveedor.GetService(typeof(ILoggerFactory))).CreateLogger(this.GetType().Namespace + "." + this.GetType().Name);
             this.asAccesosdiariosDao = (AsAccesosdiariosDaoImpl)_servicioProveedor.GetService(typeof(AsAccesosdiariosDaoImpl));
+            Directory.CreateDirectory(Path.Combine(Directory.GetCurrentDirectory(), "wwwroot", "Archivos", "Temporales"));
         }
 
         /// <summary>
@@ -45,7 +46,7 @@ namespace net.ralbezo.spring.contabilidad.servicio.impl
         }
 
         /// <summary>
-        /// The hour bank report is looked up under report\BancoDeHoras relative to the process
+        /// The hour bank report is looked up under report/BancoDeHoras relative to the process
         /// working directory, so the service must start from the folder that holds the report tree.
         /// </summary>
         public String imprimir(String rutaJasper,
@@ -54,7 +55,7 @@ namespace net.ralbezo.spring.contabilidad.servicio.impl
         {
             String directorio = Directory.GetCurrentDirectory();
 
-            directorio = directorio + "\\report\\BancoDeHoras\\" + rutaJasper;
+            directorio = Path.Combine(directorio, "report", "BancoDeHoras", rutaJasper);
             String numeroUnico = UFechaHora.obtenerNombreUnico();
             String pathWrite = "";
             String ruta = "";
@@ -111,12 +112,12 @@ namespace net.ralbezo.spring.contabilidad.servicio.impl
             // All parameters are joined into one argument, each followed by '&'. For example, two
             // parameters give "a&b&", trailing separator included.
             parameters.ForEach(x => { l_params = l_params + x.lineal() + "&"; });
-            String path = Directory.GetCurrentDirectory() + "\\report\\SpringReporter.jar";
+            String path = Path.Combine(Directory.GetCurrentDirectory(), "report", "SpringReporter.jar");
             System.Diagnostics.Process process = new System.Diagnostics.Process();
             String output = string.Empty;
             String strExitCode = string.Empty;
 
-            process.StartInfo.FileName = "\"java\"";
+            process.StartInfo.FileName = "java";
             process.StartInfo.ArgumentList.Add("-jar");
             process.StartInfo.ArgumentList.Add(path);
             // ArgumentList passes the joined string as a single argument, so spaces in paths do
@@ -146,15 +147,15 @@ namespace net.ralbezo.spring.contabilidad.servicio.impl
             // as the bare working directory, so P_REPORTE would not point at a report file.
             if (rutaJasper.Equals("reportePrestamos.jasper"))
             {
-                directorio = directorio + "\\report\\ReportePrestamo\\" + rutaJasper;
+                directorio = Path.Combine(directorio, "report", "ReportePrestamo", rutaJasper);
             }
             if (rutaJasper.Equals("reportePrestamosContratoCompraVenta.jasper"))
             {
-                directorio = directorio + "\\report\\ReportePrestamoContratoCompraVenta\\" + rutaJasper;
+                directorio = Path.Combine(directorio, "report", "ReportePrestamoContratoCompraVenta", rutaJasper);
             }
             if (rutaJasper.Equals("reporteSolicitudPrestamos.jasper"))
             {
-                directorio = directorio + "\\report\\ReporteSolicitudPrestamo\\" + rutaJasper;
+                directorio = Path.Combine(directorio, "report", "ReporteSolicitudPrestamo", rutaJasper);
             }
             String numeroUnico = UFechaHora.obtenerNombreUnico();
             String pathWrite = "";
@@ -202,12 +203,12 @@ namespace net.ralbezo.spring.contabilidad.servicio.impl
 
             String l_params = "";
             parameters.ForEach(x => { l_params = l_params + x.lineal() + "&"; });
-            String path = Directory.GetCurrentDirectory() + "\\report\\SpringReporter.jar";
+            String path = Path.Combine(Directory.GetCurrentDirectory(), "report", "SpringReporter.jar");
             System.Diagnostics.Process process = new System.Diagnostics.Process();
             String output = string.Empty;
             String strExitCode = string.Empty;
 
-            process.StartInfo.FileName = "\"java\"";
+            process.StartInfo.FileName = "java";
             process.StartInfo.ArgumentList.Add("-jar");
             process.StartInfo.ArgumentList.Add(path);
             process.StartInfo.ArgumentList.Add(l_params);
@@ -226,12 +227,12 @@ namespace net.ralbezo.spring.contabilidad.servicio.impl
         {
             String directorio = Directory.GetCurrentDirectory();
 
-            directorio = directorio + "\\report\\ReporteVacaciones\\" + rutaJasper;
+            directorio = Path.Combine(directorio, "report", "ReporteVacaciones", rutaJasper);
             String numeroUnico = UFechaHora.obtenerNombreUnico();
             String directorioLogo = Directory.GetCurrentDirectory();
             // The vacation report also receives a fixed logo path from the shared report folder,
             // added as P_LOGO after the common parameters.
-            String path_logo = directorioLogo + "\\report\\Shared\\logo_dorravel.png";
+            String path_logo = Path.Combine(directorioLogo, "report", "Shared", "logo_dorravel.png");
             String pathWrite = "";
             String ruta = "";
             if (!UString.estaVacio(rutaDestino))
@@ -286,12 +287,12 @@ namespace net.ralbezo.spring.contabilidad.servicio.impl
 
             String l_params = "";
             parameters.ForEach(x => { l_params = l_params + x.lineal() + "&"; });
-            String path = Directory.GetCurrentDirectory() + "\\report\\SpringReporter.jar";
+            String path = Path.Combine(Directory.GetCurrentDirectory(), "report", "SpringReporter.jar");
             System.Diagnostics.Process process = new System.Diagnostics.Process();
             String output = string.Empty;
             String strExitCode = string.Empty;
 
-            process.StartInfo.FileName = "\"java\"";
+            process.StartInfo.FileName = "java";
             process.StartInfo.ArgumentList.Add("-jar");
             process.StartInfo.ArgumentList.Add(path);
             process.StartInfo.ArgumentList.Add(l_params);
