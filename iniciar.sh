@@ -14,4 +14,5 @@ bash db/start.sh
 dotnet build stubs/SeguridadStub.csproj -v q -nologo
 dotnet stubs/bin/Debug/net10.0/SeguridadStub.dll --urls http://127.0.0.1:5081 > /dev/null &
 STUB_PID=$!
+bash stubs/reporter/build.sh
 dotnet run --project src/Back.csproj --urls "$URLS"
