@@ -1,5 +1,3 @@
--- Named queries of PrPlanillaempleadoDaoImpl (prefix "prplanillaempleado").
-
 -- name: parametroObtenerValorInteger
 -- The company owner's row comes after the '999999' one, so it wins when both exist.
 SELECT numero
