@@ -83,7 +83,7 @@ namespace net.ralbezo.spring.planilla.servicio.impl
 
             parametros.Add(new ParametroPersistenciaGenerico("p_reporte", ConstanteUtil.TipoDato.CLC, sb.ToString()));
 
-            return "";
+            return syReporteServicio.ejecutarReporteComoBase64(null, reporteParametro, parametros);
         }
 
         /// <summary>
