@@ -1,7 +1,12 @@
+-- Named queries of PrPlanillaempleadoDaoImpl (prefix "prplanillaempleado").
+
+-- name: parametroObtenerExplicacion
+SELECT explicacion FROM parametrosmast
+WHERE aplicacioncodigo = :p_aplicacion AND parametroclave = :p_parametro
+ORDER BY CASE WHEN companyowner = '999999' THEN 0 ELSE 1 END
+
 -- name: parametroObtenerValorInteger
--- The company owner's row comes after the '999999' one, so it wins when both exist.
-SELECT numero
-FROM parametrosmast
+SELECT CAST(numero AS numeric) FROM parametrosmast
 WHERE aplicacioncodigo = :p_aplicacion AND parametroclave = :p_parametro
   AND companyowner IN (:p_compania, '999999')
 ORDER BY CASE WHEN companyowner = '999999' THEN 0 ELSE 1 END
