@@ -904,6 +904,8 @@ namespace net.ralbezo.spring.planilla.dao.impl
             parametros.Add(new ParametroPersistenciaGenerico("p_id_persona", ConstanteUtil.TipoDato.Numeric, filtro.IdPersona));
             parametros.Add(new ParametroPersistenciaGenerico("p_fecha_inicio", ConstanteUtil.TipoDato.Date, filtro.FechaInicio));
             parametros.Add(new ParametroPersistenciaGenerico("p_fecha_fin", ConstanteUtil.TipoDato.Date, filtro.FechaFin));
+            parametros.Add(new ParametroPersistenciaGenerico("p_id_centro_costos", ConstanteUtil.TipoDato.Varchar, filtro.IdCentroCostos));
+            parametros.Add(new ParametroPersistenciaGenerico("p_compania", ConstanteUtil.TipoDato.Varchar, filtro.compania));
 
             cantidad = contar("prplanillaempleado.listarCumpleaniosContar", parametros);
 
@@ -989,9 +991,8 @@ namespace net.ralbezo.spring.planilla.dao.impl
             parametros.Add(new ParametroPersistenciaGenerico("p_compania", ConstanteUtil.TipoDato.Varchar, filtro.compania));
 
             // Each supported operator ("<=", ">=", "=", "<", ">") sets exactly one of the five
-            // flags to 1. An unrecognized sign sets all five to 0. With no sign at all, none of
-            // the five parameters is bound.
-            if (!String.IsNullOrEmpty(filtro.Signo))
+            // flags to 1. An unrecognized sign, or no sign at all, sets all five to 0.
+            filtro.Signo ??= "";
             {
                 parametros.Add(new ParametroPersistenciaGenerico("p_s_menor_igual", ConstanteUtil.TipoDato.Numeric, filtro.Signo.Equals("<=") ? 1 : 0));
                 parametros.Add(new ParametroPersistenciaGenerico("p_s_mayor_igual", ConstanteUtil.TipoDato.Numeric, filtro.Signo.Equals(">=") ? 1 : 0));

@@ -369,6 +369,7 @@ namespace net.ralbezo.spring.planilla.servicio.impl
         {
             PrPlanillaempleadoconceptoPk pkcc = new PrPlanillaempleadoconceptoPk();
             pkcc.Periodo = periodo;
+            pkcc.Empleado = empleado;
             pkcc.Tipoproceso = tipoproceso;
             pkcc.Companiasocio = ((UsuarioSeguridad)usuario).CompaniaCodigo;
             pkcc.Concepto = v;
