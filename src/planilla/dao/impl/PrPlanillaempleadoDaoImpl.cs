@@ -71,7 +71,7 @@ namespace net.ralbezo.spring.planilla.dao.impl
 
             List<string> lista = criteria
                 .Select(m => m.Periodo)
-                .Distinct().ToList();
+                .Distinct().OrderByDescending(p => p).ToList();
 
             foreach (var obj in lista)
             {

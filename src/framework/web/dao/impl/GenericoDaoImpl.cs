@@ -201,7 +201,7 @@ namespace net.ralbezo.spring.framework.web.dao.impl
                 case decimal: return DbType.Decimal;
                 case double: return DbType.Double;
                 case float: return DbType.Single;
-                case DateTime: return DbType.DateTime;
+                case DateTime: return DbType.DateTime2;
                 case bool: return DbType.Boolean;
                 case string: return DbType.String;
             }
@@ -215,7 +215,7 @@ namespace net.ralbezo.spring.framework.web.dao.impl
                 case ConstanteUtil.TipoDato.EnteroPresicion18: case ConstanteUtil.TipoDato.DECIMALES: case ConstanteUtil.TipoDato.Decimal:
                     return DbType.Decimal;
                 case ConstanteUtil.TipoDato.Date: case ConstanteUtil.TipoDato.DATE_TIME:
-                    return DbType.DateTime;
+                    return DbType.DateTime2;
                 default: return DbType.String;
             }
         }
