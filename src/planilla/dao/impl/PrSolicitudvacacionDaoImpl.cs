@@ -35,7 +35,19 @@ namespace net.ralbezo.spring.planilla.dao.impl
 
         public ParametroPaginacionGenerico listarPaginado(UsuarioActual usuarioActual, ParametroPaginacionGenerico paginacion, FiltroTabla filtro)
         {
-			return null;
+            // A page of the whole table in key order; FiltroTabla carries no criteria.
+            var criteria = getCriteria().OrderBy(p => p.Numerosolicitud);
+            paginacion.RegistroEncontrados = criteria.Count();
+            paginacion.ListaResultado = criteria.Skip(paginacion.RegistroInicio ?? 0).Take(paginacion.CantidadRegistrosDevolver ?? int.MaxValue).ToList();
+            return paginacion;
+        }
+
+        /// <summary>
+        /// The number a new request takes: one above the highest stored.
+        /// </summary>
+        public int siguienteNumerosolicitud()
+        {
+            return (getCriteria().Max(p => p.Numerosolicitud) ?? 0) + 1;
         }
 
         /// <summary>
@@ -123,6 +135,9 @@ namespace net.ralbezo.spring.planilla.dao.impl
 
             dtoSolicitudVacacionValidacion.historialVacacional = lstPeriodovacacional;
             dtoSolicitudVacacionValidacion.agregarRangoAlHistorial(lstSvac);
+            // The ranges were added after each period was built, so they are numbered here as the
+            // period's constructor numbers them (newest start first, from 1).
+            dtoSolicitudVacacionValidacion.historialVacacional.ForEach(p => { int j = 1; p.lstUtilizadosPorPeriodo.OrderByDescending(r => r.inicio).ToList().ForEach(r => r.secuenciaIniciandoDesdeElMasAntiguo = j++); });
 
             return dtoSolicitudVacacionValidacion;
         }

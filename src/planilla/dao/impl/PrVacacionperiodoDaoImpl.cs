@@ -48,8 +48,11 @@ namespace net.ralbezo.spring.planilla.dao.impl
 
         public ParametroPaginacionGenerico listarPaginado(UsuarioActual usuarioActual, ParametroPaginacionGenerico paginacion, FiltroTabla filtro)
         {
-            return null;
-
+            // A page of the whole table in key order; FiltroTabla carries no criteria.
+            var criteria = getCriteria().OrderBy(p => p.Empleado).ThenBy(p => p.Companiasocio).ThenBy(p => p.Numeroperiodo);
+            paginacion.RegistroEncontrados = criteria.Count();
+            paginacion.ListaResultado = criteria.Skip(paginacion.RegistroInicio ?? 0).Take(paginacion.CantidadRegistrosDevolver ?? int.MaxValue).ToList();
+            return paginacion;
         }
 
 
@@ -175,7 +178,7 @@ namespace net.ralbezo.spring.planilla.dao.impl
                 }
                 wfactualizarresumen(listadwPeriodo);
             }
-            listadwPeriodo = listadwPeriodo.OrderByDescending(o => o.Numeroperiodo).ToList();
+            listadwPeriodo = (listadwPeriodo ?? new List<PrVacacionperiodo>()).OrderByDescending(o => o.Numeroperiodo).ToList();
 
             for (Int32 i = 0; i <= listadwPeriodo.Count() - 1; i++)
             {

@@ -37,7 +37,7 @@ namespace net.ralbezo.spring.planilla.dao.impl
         }
 
         /// <summary>
-        /// Totals of one period: the approved usages and payments of that period, the days pending from
+        /// Totals of one period: the usages and payments of that period not voided, the days pending from
         /// the period before, and what is still pending. Returns that period, changed in the list.
         /// </summary>
         public PrVacacionperiodo wfActualizartotales(List<PrVacacionperiodo> lista, int numeroPeriodo, int empleado,
@@ -57,10 +57,10 @@ namespace net.ralbezo.spring.planilla.dao.impl
                 .Where(p => p.Numeroperiodo == numeroPeriodo && p.Estado != ConstanteEstadoGenerico.INACTIVO)
                 .Sum(p => p.Diaspago ?? 0);
             periodo.Pendienteperiodoanterior = anterior?.Pendientes ?? 0;
-            periodo.Totalutilizados = utilizados;
+            periodo.Totalutilizados = utilizados + pagados;
             periodo.Diasgozados = utilizados;
             periodo.Pagosrealizados = pagados;
-            periodo.Pendientes = (periodo.Derecho ?? 0) - utilizados - pagados - (periodo.Diasperdidos ?? 0);
+            periodo.Pendientes = (periodo.Derecho ?? 0) - periodo.Totalutilizados - (periodo.Diasperdidos ?? 0);
             periodo.Pendientesreales = periodo.Pendientes + periodo.Pendienteperiodoanterior;
             return periodo;
         }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using Microsoft.EntityFrameworkCore;
 using net.ralbezo.spring.planilla.dominio;
 using static net.ralbezo.spring.framework.constante.ConstanteUtil;
 using net.ralbezo.spring.framework.core;
@@ -35,8 +36,11 @@ namespace net.ralbezo.spring.planilla.dao.impl
 
         public ParametroPaginacionGenerico listarPaginado(UsuarioActual usuarioActual, ParametroPaginacionGenerico paginacion, FiltroTabla filtro)
         {
-            return null;
-
+            // A page of the whole table in key order; FiltroTabla carries no criteria.
+            var criteria = getCriteria().OrderBy(p => p.Empleado).ThenBy(p => p.Companiasocio).ThenBy(p => p.Numeroperiodo).ThenBy(p => p.Secuencia);
+            paginacion.RegistroEncontrados = criteria.Count();
+            paginacion.ListaResultado = criteria.Skip(paginacion.RegistroInicio ?? 0).Take(paginacion.CantidadRegistrosDevolver ?? int.MaxValue).ToList();
+            return paginacion;
         }
         /// <summary>
         /// Reads only the first row. Returns null when there is no row or its value is null.
@@ -83,7 +87,7 @@ namespace net.ralbezo.spring.planilla.dao.impl
             }
             else
             {
-                criteria = criteria.OrderBy(p => filtro.AtributoOrdenar);
+                criteria = criteria.OrderBy(p => EF.Property<object>(p, filtro.AtributoOrdenar));
             }
             return criteria.ToList();
         }
@@ -94,8 +98,8 @@ namespace net.ralbezo.spring.planilla.dao.impl
         public List<PrVacacionutilizacion> listarVacacionPeriodoPorEmpleado(FiltroVacacionUtilizacion filtro)
         {
             List<PrVacacionutilizacion> listado = listarEmpleadoNumeroPeriodo(filtro);
-            String parametrotabla = "PR";
-            String parametrocodigo = "SOLVACUTIL";
+            String parametrotabla = "SOLVACUTIL";
+            String parametrocodigo = "PR";
             String miscelaneovalor = "";
             Double acumulado = 0;
             foreach (var item in listado)

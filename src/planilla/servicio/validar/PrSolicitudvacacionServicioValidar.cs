@@ -37,7 +37,7 @@ namespace net.ralbezo.spring.planilla.servicio.validar
         {
             if (UString.estaVacio(bean.Estado))
             {
-                bean.Estado = ConstanteEstadoGenerico.ACTIVO;
+                bean.Estado = PrSolicitudvacacion.ESTADO_SOLICITUD;
             };
 
             bean.Ultimousuario = ((UsuarioSeguridad) (usuarioActual)).UsuarioLogin;
@@ -56,6 +56,7 @@ namespace net.ralbezo.spring.planilla.servicio.validar
             if (bean.AuxFlgPreparado) return bean; //ya esta preparado
 
             bean = prepararBasico(usuarioActual, bean, true);
+            if (bean.Numerosolicitud == null) bean.Numerosolicitud = prSolicitudvacacionDao.siguienteNumerosolicitud();
 
             bean.AuxFlgPreparado = true;
             return bean;
@@ -115,7 +116,7 @@ namespace net.ralbezo.spring.planilla.servicio.validar
 
             bean = prepararBasico(usuarioActual, bean, false);
 
-            bean.Estado = ConstanteEstadoGenerico.INACTIVO;
+            bean.Estado = PrSolicitudvacacion.ESTADO_ANULADO;
 
             bean.AuxFlgPreparado = true;
             return bean;
