@@ -90,6 +90,17 @@ namespace Back.Tests
         }
 
         [Fact]
+        public async Task BloqueDeSieteDiasYaGozadoCuentaParaLaRegla()
+        {
+            // Entitlement 15 with a 7-day block used: 3 more days leave 8 for the other block.
+            Limpiar(1005);
+            Periodo(1005, 1, "2024", 15, 8);
+            Aplicacion.Sql("INSERT INTO pr_vacacionutilizacion (empleado, companiasocio, numeroperiodo, secuencia, fechainicio, fechafin, tipoutilizacion, diasutilizacion, numeroproceso, estado) "
+                + "VALUES (1005, '00100001', 1, 1, '2025-02-03', '2025-02-09', 'VAC', 7, 960070, 'A')");
+            Assert.DoesNotContain("NO PODRA CUMPLIR CON ESTA REGLAR", await Validar(new { fechainicio = "2025-03-10", fechafin = "2025-03-12" }));
+        }
+
+        [Fact]
         public async Task SolicitarEditarVerListarAnularYEliminar()
         {
             Limpiar(1005);
@@ -203,7 +214,7 @@ namespace Back.Tests
 
             Aplicacion.Sql("DELETE FROM empleadomast WHERE empleado = 1006; DELETE FROM personamast WHERE persona = 1006; "
                 + "INSERT INTO personamast (persona, nombrecompleto, sexo, documento) VALUES (1006, 'PRUEBA VACACIONES 1006', 'F', '40001006'); "
-                + "INSERT INTO empleadomast (empleado, companiasocio, estadoempleado, tipoplanilla) VALUES (1006, '00100001', 'A', 'EM')");
+                + "INSERT INTO empleadomast (empleado, companiasocio, estadoempleado, tipoplanilla, flageducacioncompletaiep) VALUES (1006, '00100001', 'A', 'EM', 'N')");
             texto = await app.Cliente("token-empleado-1006").GetStringAsync(Base + "PrVacacionperiodo/obtenerInformacionEmpleado");
             Assert.Contains("PRUEBA VACACIONES 1006", texto);
             Assert.Contains("EMPRESA DEMO S.A.", texto);
