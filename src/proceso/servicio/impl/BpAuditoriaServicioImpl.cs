@@ -191,6 +191,7 @@ namespace net.ralbezo.spring.proceso.servicio.impl
             // The file is saved under the folder set in "Copia:Ruta". The returned string uses the
             // fixed "Archivos/Excel/" prefix instead.
             fileInfo = new FileInfo(Path.Combine(configuration["Copia:Ruta"], "Excel/" + nombreArchivo));
+            fileInfo.Directory.Create();
 
             using (ExcelPackage package = new ExcelPackage(fileInfo))
             {

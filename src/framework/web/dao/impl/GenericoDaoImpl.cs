@@ -191,6 +191,7 @@ namespace net.ralbezo.spring.framework.web.dao.impl
 
         /// <summary>
         /// The value's own type when there is one, else the declared TipoDato, so a null still binds typed.
+        /// DateTime binds as DateTime2 (timestamp without time zone on PostgreSQL, as the tables are).
         /// </summary>
         private static DbType tipoDe(ParametroPersistenciaGenerico parametro)
         {
@@ -201,7 +202,7 @@ namespace net.ralbezo.spring.framework.web.dao.impl
                 case decimal: return DbType.Decimal;
                 case double: return DbType.Double;
                 case float: return DbType.Single;
-                case DateTime: return DbType.DateTime;
+                case DateTime: return DbType.DateTime2;
                 case bool: return DbType.Boolean;
                 case string: return DbType.String;
             }
@@ -215,7 +216,7 @@ namespace net.ralbezo.spring.framework.web.dao.impl
                 case ConstanteUtil.TipoDato.EnteroPresicion18: case ConstanteUtil.TipoDato.DECIMALES: case ConstanteUtil.TipoDato.Decimal:
                     return DbType.Decimal;
                 case ConstanteUtil.TipoDato.Date: case ConstanteUtil.TipoDato.DATE_TIME:
-                    return DbType.DateTime;
+                    return DbType.DateTime2;
                 default: return DbType.String;
             }
         }
