@@ -191,6 +191,7 @@ namespace net.ralbezo.spring.framework.web.dao.impl
 
         /// <summary>
         /// The value's own type when there is one, else the declared TipoDato, so a null still binds typed.
+        /// DateTime binds as DateTime2 (timestamp without time zone on PostgreSQL, as the tables are).
         /// </summary>
         private static DbType tipoDe(ParametroPersistenciaGenerico parametro)
         {
