@@ -159,6 +159,7 @@ internal class Program
       
 
         builder.Services.AddTransient< net.ralbezo.spring.rrhh.servicio.impl.HrDetalleEvaluacionConducServicioImpl,  net.ralbezo.spring.rrhh.servicio.impl.HrDetalleEvaluacionConducServicioImpl>();
+        builder.Services.AddTransient< net.ralbezo.spring.rrhh.dao.impl.HrDetalleEvaluacionConducDaoImpl,  net.ralbezo.spring.rrhh.dao.impl.HrDetalleEvaluacionConducDaoImpl>();
         builder.Services.AddTransient< net.ralbezo.spring.rrhh.dao.impl.HrEmpleadonecesidadcapacitaDaoImpl,  net.ralbezo.spring.rrhh.dao.impl.HrEmpleadonecesidadcapacitaDaoImpl>();
 
         builder.Services.AddTransient<net.ralbezo.spring.rrhh.dao.impl.HrTipoevaluadorDaoImpl, net.ralbezo.spring.rrhh.dao.impl.HrTipoevaluadorDaoImpl>();

@@ -11,5 +11,6 @@ namespace net.ralbezo.spring.core.dominio.filtro
         public string IdCompaniaSocio { get; set; }
         public string IdUnidadOperativa { get; set; }
         public int? Secuencia { get; set; }
+        public net.ralbezo.spring.framework.core.dominio.ParametroPaginacionGenerico paginacion { get; set; } = new net.ralbezo.spring.framework.core.dominio.ParametroPaginacionGenerico();
     }
 }

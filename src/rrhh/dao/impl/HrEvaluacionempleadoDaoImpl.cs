@@ -902,7 +902,7 @@ namespace net.ralbezo.spring.rrhh.dao.impl
             HrEvaluacionempleadoPk id = new HrEvaluacionempleadoPk();
             id.Companyowner       = dto.Companyowner;
             id.Empleado           = dto.Empleado; 
-            id.Empleadoevaluador  = 377;
+            id.Empleadoevaluador  = dto.EmpleadoEvaluador;
             id.Secuenciaeval      = Convert.ToInt32(dto.secuenciaeval);
             HrEvaluacionempleado bean = this.obtenerPorId(id.obtenerArreglo());
             this.actualizar(bean);            
@@ -913,7 +913,7 @@ namespace net.ralbezo.spring.rrhh.dao.impl
             HrEvaluacionempleadoPk id = new HrEvaluacionempleadoPk();
             id.Companyowner       = dto.Companyowner;
             id.Empleado           = dto.Empleado; 
-            id.Empleadoevaluador  = 377;
+            id.Empleadoevaluador  = dto.EmpleadoEvaluador;
             id.Secuenciaeval      = Convert.ToInt32(dto.secuenciaeval);
             HrEvaluacionempleado evaluaindividual = this.obtenerPorId(id.obtenerArreglo());
             this.actualizar(evaluaindividual);

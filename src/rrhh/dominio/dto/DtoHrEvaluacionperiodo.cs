@@ -34,6 +34,7 @@ namespace net.ralbezo.spring.rrhh.dominio.dto
         public string flagrevisionmetas {get;set;}        
         public string flagpotencial {get;set;}        
         public string flagrevisionpotencial {get;set;}        
+        [System.Text.Json.Serialization.JsonIgnore]
         public int? secuenciaevalant {get;set;}        
         public string flagconceptual {get;set;}        
         public string flagincidentescriticos {get;set;}        
