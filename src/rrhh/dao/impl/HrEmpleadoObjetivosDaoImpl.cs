@@ -51,9 +51,9 @@ namespace net.ralbezo.spring.rrhh.dao.impl
 		criteria = criteria.Where(p=>p.Companyowner==bean.Companyowner);
 
 		criteria = criteria.Where(p=>p.Empleado==bean.Empleado);
-		// DefaultIfEmpty(0) makes an employee with no rows yield 0, so the first record gets 1
-		// instead of the query failing on an empty set.
-		var sequence = criteria.Select(p=>p.Secuencia).DefaultIfEmpty(0).Max();
+		// Max over the nullable column gives null for an employee with no rows, so the first
+		// record gets 1 (EF cannot translate DefaultIfEmpty(0) before Max).
+		var sequence = criteria.Select(p=>p.Secuencia).Max();
 
 		// Max over nullable values gives null when every matching sequence is null; that case also
 		// starts at 1.
