@@ -107,3 +107,134 @@ WHERE e.companyowner = :p_compania
   AND (CAST(:p_unidad AS varchar(4)) IS NULL OR em.unidadoperativa = :p_unidad)
 ORDER BY pe.nombrecompleto, e.empleado, e.secuenciaeval, e.empleadoevaluador
 OFFSET COALESCE(:p_numpagina, 0) ROWS FETCH NEXT COALESCE(:p_numregistros, 2147483647) ROWS ONLY
+
+-- name: listarEnEvaluacion
+-- The evaluations assigned to :p_id_evaluador that are not completed ("CE").
+SELECT e.companyowner, CAST(e.empleado AS integer), e.estado, CAST(pe.nombrecompleto AS varchar(200)),
+       CAST(NULL AS varchar(1)), CAST(pu.descripcion AS varchar(500)), CAST(e.secuenciaeval AS integer)
+FROM hr_evaluacionempleado e
+LEFT JOIN personamast pe ON pe.persona = e.empleado
+LEFT JOIN hr_puestoempresa pu ON pu.codigopuesto = e.codigopuesto
+WHERE e.empleadoevaluador = :p_id_evaluador AND COALESCE(e.estado, 'EV') <> 'CE'
+ORDER BY e.companyowner, e.secuenciaeval, pe.nombrecompleto, e.empleado
+
+-- name: obtenerEvaluacionCabecera
+-- Header of one evaluation; column 13 is COMENTARIO and 14 COMENTARIOEVALUADO (as the save writes
+-- them); columns 5, 9 and 15-26 have no column.
+SELECT CAST(pe.nombrecompleto AS varchar(200)), p.descripcion, e.tipoevaluador, e.companyowner, CAST(e.empleado AS integer),
+       CAST(NULL AS numeric), CAST(e.totalpuntos AS double precision), CAST(e.totalpuntosfuncion AS numeric),
+       CAST(e.totalpuntosmetas AS numeric), CAST(NULL AS numeric), CAST(pv.nombrecompleto AS varchar(200)),
+       CAST(pu.descripcion AS varchar(500)), CAST(puv.descripcion AS varchar(500)), e.comentario, e.comentarioevaluado,
+       CAST(NULL AS varchar(1)), CAST(NULL AS varchar(1)), CAST(NULL AS varchar(1)), CAST(NULL AS varchar(1)),
+       CAST(NULL AS varchar(1)), CAST(NULL AS varchar(1)), CAST(NULL AS varchar(1)), CAST(NULL AS varchar(1)),
+       CAST(NULL AS varchar(1)), CAST(NULL AS varchar(1)), CAST(NULL AS varchar(1)), CAST(NULL AS varchar(1)),
+       COALESCE(e.periodo, p.periodo)
+FROM hr_evaluacionempleado e
+LEFT JOIN hr_evaluacionperiodo p ON p.companyowner = e.companyowner AND p.secuenciaeval = e.secuenciaeval
+LEFT JOIN personamast pe ON pe.persona = e.empleado
+LEFT JOIN personamast pv ON pv.persona = e.empleadoevaluador
+LEFT JOIN hr_puestoempresa pu ON pu.codigopuesto = e.codigopuesto
+LEFT JOIN empleadomast ev ON ev.empleado = e.empleadoevaluador AND ev.companiasocio = COALESCE(e.companiaevaluador, e.companyowner)
+LEFT JOIN hr_puestoempresa puv ON puv.codigopuesto = ev.codigocargo
+WHERE e.empleado = :par_empleado AND e.secuenciaeval = :par_secuencia AND e.empleadoevaluador = :par_EmpleadoEvaluador
+ORDER BY e.companyowner
+
+-- name: listarCompetencias
+-- The competency rows of one evaluation with their factor and its scale (hr_factoresvalores).
+SELECT d.companyowner, CAST(d.secuenciaeval AS integer), CAST(d.empleado AS integer), CAST(d.secuencia AS integer),
+       CAST(d.factor AS integer), d.comentario, CAST(d.calificacion AS real), f.flagcalificacion, f.tipo, f.explicacion,
+       f.descripcion, CAST(NULL AS double precision),
+       CAST((SELECT COUNT(*) FROM hr_factoresvalores v WHERE v.factor = d.factor) AS integer),
+       d.tipo, d.plantilla, CAST(d.factorponderacion AS varchar(40)), CAST(d.empleadoevaluador AS integer),
+       CAST(d.factorcompetencia AS real), CAST(d.secuenciacompetencia AS real), CAST(d.valorcompetencia AS numeric),
+       CAST(d.valorhastacompetencia AS numeric), CAST(d.ordenfactor AS integer), CAST(f.ordenplantilla AS integer),
+       CAST(d.valorrequerido AS numeric), CAST(f.valorminimo AS real), CAST(f.valormaximo AS real),
+       (SELECT v.nombre FROM hr_factoresvalores v WHERE v.factor = d.factor AND v.valor = f.valorminimo),
+       (SELECT v.nombre FROM hr_factoresvalores v WHERE v.factor = d.factor AND v.valor = f.valormaximo),
+       CAST((SELECT COUNT(*) FROM hr_factoresvalores v WHERE v.factor = d.factor) AS integer)
+FROM hr_detalleevaluacion d
+LEFT JOIN hr_factoresevaluacion f ON f.factor = d.factor
+WHERE d.companyowner = :p_evaluadoCompania AND d.empleado = :p_evaluadoId AND d.secuenciaeval = :p_secuenciaEval
+  AND d.empleadoevaluador = :p_evaluador
+ORDER BY d.ordenfactor, d.secuencia
+
+-- name: listarFunciones
+SELECT x.funcion, CAST(COALESCE(x.factorparticipacion, 0) AS numeric), CAST(x.alcanzado AS numeric),
+       CAST(x.calificacion AS numeric), x.comentarios, CAST(x.secuencia AS integer)
+FROM hr_empleadofuncion x
+WHERE x.companyowner = :p_evaluadoCompania AND x.empleado = :p_evaluadoId AND x.secuenciaeval = :p_secuenciaEval
+  AND x.empleadoevaluador = :p_evaluador
+ORDER BY x.secuencia
+
+-- name: listarMetas
+SELECT x.companyowner, CAST(x.secuenciaeval AS integer), CAST(x.empleado AS integer), CAST(x.empleadoevaluador AS integer),
+       CAST(x.secuencia AS integer), x.periodo, x.descripcion, CAST(x.secuenciaevalpos AS integer),
+       CAST(x.alcanzado AS numeric), x.comentarios, CAST(x.factorsecuencia AS integer), CAST(x.calificacion AS numeric),
+       CAST(x.factorparticipacion AS numeric), x.plazo
+FROM hr_empleadometas x
+WHERE x.companyowner = :p_evaluadoCompania AND x.empleado = :p_evaluadoId AND x.secuenciaeval = :p_secuenciaEval
+  AND x.empleadoevaluador = :p_evaluador
+ORDER BY x.secuencia
+
+-- name: listarObjetivos
+SELECT CAST(x.empleado AS integer), x.companyowner, CAST(x.objetivo AS integer), CAST(x.secuenciaeval AS integer),
+       CAST(x.empleadoevaluador AS integer), x.descripcion, CAST(x.peso AS numeric), CAST(x.calificacion AS numeric),
+       x.comentarios
+FROM hr_eval_empleado_objetivos x
+WHERE x.companyowner = :p_evaluadoCompania AND x.empleado = :p_evaluadoId AND x.secuenciaeval = :p_secuenciaEval
+  AND x.empleadoevaluador = :p_evaluador
+ORDER BY x.objetivo
+
+-- name: listarDesempeno
+SELECT x.tipo, CAST(CASE x.tipo WHEN 'FO' THEN 'FORTALEZA' WHEN 'DE' THEN 'DEBILIDAD' ELSE x.tipo END AS varchar(20)),
+       x.descripcion, CAST(x.secuencia AS integer)
+FROM hr_empleadodesempeno x
+WHERE x.companyowner = :p_evaluadoCompania AND x.empleado = :p_evaluadoId AND x.secuenciaeval = :p_secuenciaEval
+  AND x.empleadoevaluador = :p_evaluador
+ORDER BY x.secuencia
+
+-- name: listarAcciones
+SELECT x.accionesamejorar, x.propuesta, x.plazo, CAST(x.secuencia AS integer)
+FROM hr_empleadoacciones x
+WHERE x.companyowner = :p_evaluadoCompania AND x.empleado = :p_evaluadoId AND x.secuenciaeval = :p_secuenciaEval
+  AND x.empleadoevaluador = :p_evaluador
+ORDER BY x.secuencia
+
+-- name: listarRevisiones
+SELECT x.cumplio, x.descripcion, x.periodo, x.observacion, CAST(x.secuencia AS integer)
+FROM hr_empleadorevision x
+WHERE x.companyowner = :p_evaluadoCompania AND x.empleado = :p_evaluadoId AND x.secuenciaeval = :p_secuenciaEval
+  AND x.empleadoevaluador = :p_evaluador
+ORDER BY x.secuencia
+
+-- name: listarCapacitaciones
+-- The training needs of the employee in the period, of every evaluator.
+SELECT x.necesidad, x.capacitacion, CAST(x.prioridad AS integer), c.cursodescripcion, x.objetivo,
+       CAST(x.secuencia AS integer), CAST(x.curso AS integer)
+FROM hr_empleadonecesidadcapacita x
+LEFT JOIN hr_capacitacion c ON c.companyowner = x.companyowner AND c.capacitacion = x.capacitacion
+WHERE x.companyowner = :p_evaluadoCompania AND x.empleado = :p_evaluadoId AND x.secuenciaeval = :p_secuenciaEval
+ORDER BY x.empleadoevaluador, x.secuencia
+
+-- name: obtenerSeguridad
+SELECT s.accionver, s.capacitacionver, s.desempenover, s.faltaver, s.objetivover, s.metaver, s.funcionver,
+       s.competenciaver, s.competenciahabilitar, s.competenciatecnicahabilitar, s.funcionhabilitar, s.metahabilitar,
+       s.objetivohabilitar, s.desempenohabilitar, s.capacitacionhabilitar, s.accionhabilitar, s.faltahabilitar,
+       s.revisionhabilitar
+FROM hr_evaluacionseguridad s
+WHERE s.tipoevaluador = :p_tipo_evaluador AND s.companyowner = :p_compania AND s.secuenciaeval = :p_secuencia
+
+-- name: listarMeritos
+-- The merits and faults of the employee dated within the period (hr_meritosfaltas has no period).
+SELECT m.companyowner, CAST(m.secuencia AS integer), CAST(m.empleado AS integer), m.tipo, m.descripcion, m.fecha,
+       CAST(m.responsable AS integer), m.flagsoloenevaluacion, m.clasificacion, CAST(c.peso AS double precision),
+       CAST(m.responsable AS integer), m.documento, CAST(m.diassuspension AS integer), m.fechainicio, m.fechafin,
+       CAST('N' AS varchar(1)),
+       CAST(CASE m.tipo WHEN 'M' THEN 'MERITO' WHEN 'F' THEN 'FALTA' ELSE m.tipo END AS varchar(20)),
+       CAST(c.descripcion AS varchar(200))
+FROM hr_meritosfaltas m
+JOIN hr_evaluacionperiodo p ON p.companyowner = m.companyowner AND p.secuenciaeval = :p_secuenciaEval
+LEFT JOIN hr_clasificacionmerito c ON c.clasificacion = m.clasificacion
+WHERE m.companyowner = :p_evaluadoCompania AND m.empleado = :p_evaluadoId
+  AND m.fecha >= p.fechainicio AND m.fecha <= p.fechafin
+ORDER BY m.fecha, m.tipo, m.secuencia

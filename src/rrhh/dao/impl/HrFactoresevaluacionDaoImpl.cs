@@ -785,12 +785,12 @@ namespace net.ralbezo.spring.rrhh.dao.impl
             if (valorAVerificar == 0)
                 valorAVerificar = 1;
 
-            // The test is lower < score <= upper. With the bands above, 40 lands in the second
-            // band and 40.005 in none. The loop doesn't stop at a match, so when bands overlap the
+            // The test is lower <= score <= upper. With the bands above, 40 lands in the second
+            // band, 40.01 in the third and 40.005 in none. The loop doesn't stop at a match, so when bands overlap the
             // last matching row wins.
             for (var j = 0; j < list.Count; j++)
             {
-                if (valorAVerificar > list[j].valorReal && valorAVerificar <= list[j].valorNumerico)
+                if (valorAVerificar >= list[j].valorReal && valorAVerificar <= list[j].valorNumerico)
                 {
                     item.Nombre = list[j].Nombre;
                 }
@@ -870,7 +870,7 @@ namespace net.ralbezo.spring.rrhh.dao.impl
 
             for (var j = 0; j < list.Count; j++)
             {
-                if (valorAVerificar > list[j].valorReal && valorAVerificar <= list[j].valorNumerico)
+                if (valorAVerificar >= list[j].valorReal && valorAVerificar <= list[j].valorNumerico)
                 {
                     item.Nombre = list[j].Nombre;
                 }

@@ -134,6 +134,7 @@ namespace net.ralbezo.spring.rrhh.servicio.impl
                             {
                                 for (int x = 0; x < dsFactorVal.Count; x++)
                                 {
+                                    if (dsFactorVal[x].Factor != factores[i].Factor) continue;
                                     Detalle.ValorCompentencia = dsFactorVal[x].CfMinimo;
                                     Detalle.ValorHastaCompentencia = dsFactorVal[x].CfMaximo;
                                     break;
