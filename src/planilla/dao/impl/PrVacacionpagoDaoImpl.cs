@@ -41,10 +41,7 @@ namespace net.ralbezo.spring.planilla.dao.impl
         public ParametroPaginacionGenerico listarPaginado(UsuarioActual usuarioActual, ParametroPaginacionGenerico paginacion, FiltroTabla filtro)
         {
             // A page of the whole table in key order; FiltroTabla carries no criteria.
-            var criteria = getCriteria().OrderBy(p => p.Empleado).ThenBy(p => p.Companiasocio).ThenBy(p => p.Numeroperiodo).ThenBy(p => p.Secuencia).ThenBy(p => p.Periodo);
-            paginacion.RegistroEncontrados = criteria.Count();
-            paginacion.ListaResultado = criteria.Skip(paginacion.RegistroInicio ?? 0).Take(paginacion.CantidadRegistrosDevolver ?? int.MaxValue).ToList();
-            return paginacion;
+            return paginar(getCriteria().OrderBy(p => p.Empleado).ThenBy(p => p.Companiasocio).ThenBy(p => p.Numeroperiodo).ThenBy(p => p.Secuencia).ThenBy(p => p.Periodo), paginacion);
         }
 
         /// <summary>

@@ -34,6 +34,16 @@ namespace net.ralbezo.spring.framework.web.dao.impl
             return context.Set<T>();
         }
 
+        /// <summary>
+        /// One page of an ordered query: RegistroEncontrados is its total and ListaResultado the page.
+        /// </summary>
+        protected ParametroPaginacionGenerico paginar(IQueryable<T> criteria, ParametroPaginacionGenerico paginacion)
+        {
+            paginacion.RegistroEncontrados = criteria.Count();
+            paginacion.ListaResultado = criteria.Skip(paginacion.RegistroInicio ?? 0).Take(paginacion.CantidadRegistrosDevolver ?? int.MaxValue).ToList();
+            return paginacion;
+        }
+
         public T obtenerPorId(object[] llave)
         {
             return context.Set<T>().Find(llave);
