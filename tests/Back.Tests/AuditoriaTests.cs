@@ -115,12 +115,12 @@ INSERT INTO pr_vacacionutilizacion (empleado, companiasocio, numeroperiodo, secu
         }
 
         [Fact]
-        public async Task ExportarVacacionesGuardaElLibroEnLaCarpetaDeCopias()
+        public async Task ExportarVacacionesGuardaElLibroEnLaRutaQueResponde()
         {
             JsonElement respuesta = await Post("ExportarVacaciones", Filtro());
             string ruta = Texto(respuesta, "respuestaEnvio");
             Assert.StartsWith("Archivos/Excel/Reporte de Vacaciones", ruta);
-            FileInfo archivo = new FileInfo(Path.Combine("/tmp/back-copias", "Excel", Path.GetFileName(ruta)));
+            FileInfo archivo = new FileInfo(ruta);
             Assert.True(archivo.Exists);
             using ExcelPackage libro = new ExcelPackage(archivo);
             ExcelWorksheet hoja = libro.Workbook.Worksheets["Hoja 1"];

@@ -116,6 +116,10 @@ namespace Back.Tests
             (estado, texto) = await Post("token-empleado-1005", "PrSolicitudvacacion/actualizar",
                 new { numerosolicitud = numero, empleado = 1005, companyowner = "00100001", fechainicio = "2025-03-03", fechafin = "2025-03-16", dias = 14, numeroProceso = 960020, estado = "S", comentario = "viaje corto" });
             Assert.Equal(HttpStatusCode.OK, estado);
+            // A refusal of the request's own checks has the type of every other refusal (ERROR, 0).
+            (estado, texto) = await Post("token-empleado-1005", "PrSolicitudvacacion/actualizar", null);
+            Assert.True(estado == HttpStatusCode.BadRequest, texto);
+            Assert.Contains("\"tipo\":0", texto);
             string vista = await app.Cliente("token-empleado-1005").GetStringAsync(Base + "PrSolicitudvacacion/obtener?numerosolicitud=" + numero);
             Assert.Contains("viaje corto", vista);
 
@@ -169,6 +173,9 @@ namespace Back.Tests
             Limpiar(1006);
             Periodo(1006, 1, "2023", 30, 0);
             Periodo(1006, 2, "2024", 30, 30);
+            // The older period's totals come from its own usage, not from the latest period's rows.
+            Aplicacion.Sql("INSERT INTO pr_vacacionutilizacion (empleado, companiasocio, numeroperiodo, secuencia, diasutilizacion, numeroproceso, estado) "
+                + "VALUES (1006, '00100001', 1, 1, 30, 960040, 'A')");
             (HttpStatusCode estado, string texto) = await Post("token-empleado-1006", "PrVacacionutilizacion/registrar",
                 new { empleado = 1006, numeroperiodo = 2, secuencia = 1, fechainicio = "2025-03-03", fechafin = "2025-03-07", tipoutilizacion = "VAC", diasutilizacion = 5, numeroproceso = 960041 });
             Assert.Equal(HttpStatusCode.OK, estado);
@@ -185,7 +192,10 @@ namespace Back.Tests
             Assert.Equal(10m, actual.GetProperty("pagosrealizados").GetDecimal());
             Assert.Equal(15m, actual.GetProperty("totalutilizados").GetDecimal());
             Assert.Equal(15m, actual.GetProperty("pendientes").GetDecimal());
-            Assert.Equal(lista[1].GetProperty("pendientes").GetDecimal(), actual.GetProperty("pendienteperiodoanterior").GetDecimal());
+            Assert.Equal(30m, lista[1].GetProperty("diasgozados").GetDecimal());
+            Assert.Equal(0m, lista[1].GetProperty("pendientes").GetDecimal());
+            Assert.Equal(0m, actual.GetProperty("pendienteperiodoanterior").GetDecimal());
+            Assert.Equal(15m, actual.GetProperty("pendientesreales").GetDecimal());
 
             // A voided payment no longer counts.
             (estado, _) = await Post("token-empleado-1006", "PrVacacionpago/anular", new { empleado = 1006, numeroperiodo = 2, secuencia = 1, periodo = "202503" });

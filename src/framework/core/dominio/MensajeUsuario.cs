@@ -5,7 +5,7 @@ namespace net.ralbezo.spring.framework.core.dominio
     /// </summary>
     public class MensajeUsuario
     {
-        public enum tipo_mensaje { ERROR, IMPOSIBLE, WARNING, error }
+        public enum tipo_mensaje { ERROR, IMPOSIBLE, WARNING, error = ERROR }
 
         public tipo_mensaje Tipo { get; set; }
         public string Mensaje { get; set; }

@@ -38,7 +38,9 @@ namespace net.ralbezo.spring.planilla.dao.impl
 
         /// <summary>
         /// Totals of one period: the usages and payments of that period not voided, the days pending from
-        /// the period before, and what is still pending. Returns that period, changed in the list.
+        /// the period before, and what is still pending. Returns that period, changed in the list. The
+        /// lists handed in may hold another period's rows only (wfInitListarPorEmpleado loads the highest
+        /// period's), so each period reads its own usages and payments.
         /// </summary>
         public PrVacacionperiodo wfActualizartotales(List<PrVacacionperiodo> lista, int numeroPeriodo, int empleado,
             List<PrVacacionpago> pagos, List<PrVacacionutilizacion> utilizaciones)
@@ -48,12 +50,14 @@ namespace net.ralbezo.spring.planilla.dao.impl
             {
                 return null;
             }
+            pagos = prVacacionpagoDao.listaPrVacacionPago(empleado, periodo.Companiasocio, numeroPeriodo);
+            utilizaciones = prVacacionutilizacionDao.listarPrVacacionUtilizacion(empleado, periodo.Companiasocio, numeroPeriodo);
             PrVacacionperiodo anterior = lista.Where(p => p.Numeroperiodo < numeroPeriodo && p.Empleado == empleado)
                 .OrderByDescending(p => p.Numeroperiodo).FirstOrDefault();
-            decimal utilizados = (decimal)(utilizaciones ?? new List<PrVacacionutilizacion>())
+            decimal utilizados = (decimal)utilizaciones
                 .Where(u => u.Numeroperiodo == numeroPeriodo && u.Estado != ConstanteEstadoGenerico.INACTIVO)
                 .Sum(u => u.Diasutilizacion ?? 0);
-            decimal pagados = (pagos ?? new List<PrVacacionpago>())
+            decimal pagados = pagos
                 .Where(p => p.Numeroperiodo == numeroPeriodo && p.Estado != ConstanteEstadoGenerico.INACTIVO)
                 .Sum(p => p.Diaspago ?? 0);
             periodo.Pendienteperiodoanterior = anterior?.Pendientes ?? 0;
