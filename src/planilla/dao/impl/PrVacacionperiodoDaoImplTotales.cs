@@ -55,10 +55,10 @@ namespace net.ralbezo.spring.planilla.dao.impl
             PrVacacionperiodo anterior = lista.Where(p => p.Numeroperiodo < numeroPeriodo && p.Empleado == empleado)
                 .OrderByDescending(p => p.Numeroperiodo).FirstOrDefault();
             decimal utilizados = (decimal)utilizaciones
-                .Where(u => u.Numeroperiodo == numeroPeriodo && u.Estado != ConstanteEstadoGenerico.INACTIVO)
+                .Where(u => u.Estado != ConstanteEstadoGenerico.INACTIVO)
                 .Sum(u => u.Diasutilizacion ?? 0);
             decimal pagados = pagos
-                .Where(p => p.Numeroperiodo == numeroPeriodo && p.Estado != ConstanteEstadoGenerico.INACTIVO)
+                .Where(p => p.Estado != ConstanteEstadoGenerico.INACTIVO)
                 .Sum(p => p.Diaspago ?? 0);
             periodo.Pendienteperiodoanterior = anterior?.Pendientes ?? 0;
             periodo.Totalutilizados = utilizados + pagados;
