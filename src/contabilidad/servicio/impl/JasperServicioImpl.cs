@@ -113,7 +113,7 @@ namespace net.ralbezo.spring.contabilidad.servicio.impl
             // parameters give "a&b&", trailing separator included.
             parameters.ForEach(x => { l_params = l_params + x.lineal() + "&"; });
             String path = Path.Combine(Directory.GetCurrentDirectory(), "report", "SpringReporter.jar");
-            System.Diagnostics.Process process = new System.Diagnostics.Process();
+            using System.Diagnostics.Process process = new System.Diagnostics.Process();
             String output = string.Empty;
             String strExitCode = string.Empty;
 
@@ -204,7 +204,7 @@ namespace net.ralbezo.spring.contabilidad.servicio.impl
             String l_params = "";
             parameters.ForEach(x => { l_params = l_params + x.lineal() + "&"; });
             String path = Path.Combine(Directory.GetCurrentDirectory(), "report", "SpringReporter.jar");
-            System.Diagnostics.Process process = new System.Diagnostics.Process();
+            using System.Diagnostics.Process process = new System.Diagnostics.Process();
             String output = string.Empty;
             String strExitCode = string.Empty;
 
@@ -288,7 +288,7 @@ namespace net.ralbezo.spring.contabilidad.servicio.impl
             String l_params = "";
             parameters.ForEach(x => { l_params = l_params + x.lineal() + "&"; });
             String path = Path.Combine(Directory.GetCurrentDirectory(), "report", "SpringReporter.jar");
-            System.Diagnostics.Process process = new System.Diagnostics.Process();
+            using System.Diagnostics.Process process = new System.Diagnostics.Process();
             String output = string.Empty;
             String strExitCode = string.Empty;
 
