@@ -100,6 +100,7 @@ CREATE TABLE hr_puestometas (
     secuencia integer NOT NULL,
     descripcion varchar(300),
     factorparticipacion numeric,
+    resultado numeric,
     PRIMARY KEY (codigopuesto, secuencia)
 );
 

@@ -119,12 +119,12 @@ WHERE e.empleadoevaluador = :p_id_evaluador AND COALESCE(e.estado, 'EV') <> 'CE'
 ORDER BY e.companyowner, e.secuenciaeval, pe.nombrecompleto, e.empleado
 
 -- name: obtenerEvaluacionCabecera
--- Header of one evaluation; column 13 is COMENTARIO and 14 COMENTARIOEVALUADO (as the save writes
+-- Header of one evaluation; column 13 is COMENTARIOEVALUADO and 14 COMENTARIO (as the save writes
 -- them); columns 5, 9 and 15-26 have no column.
 SELECT CAST(pe.nombrecompleto AS varchar(200)), p.descripcion, e.tipoevaluador, e.companyowner, CAST(e.empleado AS integer),
        CAST(NULL AS numeric), CAST(e.totalpuntos AS double precision), CAST(e.totalpuntosfuncion AS numeric),
        CAST(e.totalpuntosmetas AS numeric), CAST(NULL AS numeric), CAST(pv.nombrecompleto AS varchar(200)),
-       CAST(pu.descripcion AS varchar(500)), CAST(puv.descripcion AS varchar(500)), e.comentario, e.comentarioevaluado,
+       CAST(pu.descripcion AS varchar(500)), CAST(puv.descripcion AS varchar(500)), e.comentarioevaluado, e.comentario,
        CAST(NULL AS varchar(1)), CAST(NULL AS varchar(1)), CAST(NULL AS varchar(1)), CAST(NULL AS varchar(1)),
        CAST(NULL AS varchar(1)), CAST(NULL AS varchar(1)), CAST(NULL AS varchar(1)), CAST(NULL AS varchar(1)),
        CAST(NULL AS varchar(1)), CAST(NULL AS varchar(1)), CAST(NULL AS varchar(1)), CAST(NULL AS varchar(1)),
@@ -159,7 +159,7 @@ WHERE d.companyowner = :p_evaluadoCompania AND d.empleado = :p_evaluadoId AND d.
 ORDER BY d.ordenfactor, d.secuencia
 
 -- name: listarFunciones
-SELECT x.funcion, CAST(COALESCE(x.factorparticipacion, 0) AS numeric), CAST(x.alcanzado AS numeric),
+SELECT x.funcion, CAST(x.factorparticipacion AS numeric), CAST(x.alcanzado AS numeric),
        CAST(x.calificacion AS numeric), x.comentarios, CAST(x.secuencia AS integer)
 FROM hr_empleadofuncion x
 WHERE x.companyowner = :p_evaluadoCompania AND x.empleado = :p_evaluadoId AND x.secuenciaeval = :p_secuenciaEval

@@ -55,7 +55,7 @@ WHERE p.codigopuesto = :p_puesto AND p.plantillaevaluacion IS NOT NULL
 
 -- name: dsMetas
 -- The goals of the employee's position (empleadomast.codigocargo).
-SELECT CAST(m.secuencia AS integer), m.descripcion, CAST(m.factorparticipacion AS numeric)
+SELECT CAST(m.secuencia AS integer), m.descripcion, CAST(m.factorparticipacion AS numeric), CAST(m.resultado AS numeric)
 FROM hr_puestometas m
 JOIN empleadomast em ON em.codigocargo = m.codigopuesto
 WHERE em.empleado = :par_empleado AND em.companiasocio = :par_compania

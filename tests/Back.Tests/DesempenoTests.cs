@@ -63,7 +63,7 @@ INSERT INTO hr_evaluacionempleado (companyowner, secuenciaeval, empleado, emplea
 INSERT INTO hr_puestoempresa (codigopuesto, descripcion, plantillaevaluacion) VALUES (8901, 'ANALISTA PRUEBA', 'P89');
 INSERT INTO hr_puestofunciones (codigopuesto, codigofuncion, funcion, descripcion, comentarios, estado, factorparticipacion) VALUES
   (8901, 1, 'F1', 'ELABORAR INFORMES', 'MENSUAL', 'A', 60), (8901, 2, 'F2', 'ATENDER CLIENTES', NULL, 'A', 40), (8901, 3, 'F3', 'INACTIVA', NULL, 'I', 10);
-INSERT INTO hr_puestometas (codigopuesto, secuencia, descripcion, factorparticipacion) VALUES (8901, 1, 'REDUCIR MERMAS', 100);
+INSERT INTO hr_puestometas (codigopuesto, secuencia, descripcion, factorparticipacion, resultado) VALUES (8901, 1, 'REDUCIR MERMAS', 100, 80);
 INSERT INTO hr_factoresevaluacion (factor, plantilla, descripcion, explicacion, estado, ordenplantilla, valorminimo, valormaximo, valorrequerido, flagcalificacion, tipo, porcentaje) VALUES
   (8901, 'P89', 'TRABAJO EN EQUIPO', 'COLABORA', 'A', 1, 1, 4, 3, 'S', 'C', 50),
   (8902, 'P89', 'ORIENTACION AL CLIENTE', 'ATIENDE', 'A', 2, 1, 5, 4, 'S', 'C', 50);
@@ -138,6 +138,7 @@ INSERT INTO hr_empleado_objetivos (companyowner, empleado, secuencia, descripcio
             Poner(f, "ListaRevisiones", new JsonArray(new JsonObject { ["Descripcion"] = "META ANTERIOR", ["Periodo"] = "202509", ["Cumplio"] = "true", ["Secuencia"] = 1, ["FlagNuevo"] = "S" }));
             Poner(f, "ListaCapacitaciones", new JsonArray(new JsonObject { ["Necesidad"] = "EXCEL", ["Objetivo"] = "REPORTES", ["Prioridad"] = 1, ["Curso"] = 8901, ["CursoDescripcion"] = "EXCEL AVANZADO", ["Secuencia"] = 1, ["FlagNuevo"] = "S" }));
             Poner(Q(f, "Cabecera"), "EvaluadoComentario", "BUEN ANIO");
+            Poner(Q(f, "Cabecera"), "evaluadorComentario", "SIGA ASI");
             return f;
         }
 
@@ -178,7 +179,9 @@ INSERT INTO hr_empleado_objetivos (companyowner, empleado, secuencia, descripcio
             JsonArray funciones = Q(f, "ListaFunciones").AsArray();
             Assert.Equal(new[] { "ELABORAR INFORMES", "ATENDER CLIENTES" }, funciones.Select(x => S(x, "Funcion")).ToArray());
             Assert.Equal("60", S(funciones[0], "Factorparticipacion"));
-            Assert.Equal("REDUCIR MERMAS", S(Assert.Single(Q(f, "ListaMetas").AsArray()), "Descripcion"));
+            JsonNode meta = Assert.Single(Q(f, "ListaMetas").AsArray());
+            Assert.Equal("REDUCIR MERMAS", S(meta, "Descripcion"));
+            Assert.Equal("80", S(meta, "TotalResultado"));
             JsonNode objetivo = Assert.Single(Q(f, "ListaObjetivos").AsArray());
             Assert.Equal("OBJETIVO PROPIO", S(objetivo, "Descripcion"));
             JsonNode merito = Assert.Single(Q(f, "ListaMeritos").AsArray());
@@ -189,6 +192,7 @@ INSERT INTO hr_empleado_objetivos (companyowner, empleado, secuencia, descripcio
             // With a previous period the form also reads that period's improvement actions.
             f = await Get("api/rrhh/HrEvaluacionDesempeno/cargarDataPorDefecto?" + Clave + "&tipoEvaluador=JI&secuenciaEvalAnt=8900&estado=EV");
             Assert.Equal(2, Q(f, "ListaCompetencias").AsArray().Count);
+            Assert.Contains("ACCION PREVIA", S(Assert.Single(Q(f, "ListaAcciones").AsArray()), "Descripcion"));
         }
 
         [Fact]
@@ -198,14 +202,19 @@ INSERT INTO hr_empleado_objetivos (companyowner, empleado, secuencia, descripcio
             Poner(f, "ivSalvar", false);   // the endpoint decides the state, not the body
             (HttpStatusCode estado, string texto) = await Post("api/rrhh/HrEvaluacionDesempeno/salvar", f);
             Assert.True(estado == HttpStatusCode.OK, texto);
-            Assert.Equal("EV|JEFE2001|BUEN ANIO", Fila("SELECT estado || '|' || ultimousuario || '|' || comentario FROM hr_evaluacionempleado WHERE " + Donde));
+            Assert.Equal("EV|JEFE2001|BUEN ANIO|SIGA ASI", Fila("SELECT estado || '|' || ultimousuario || '|' || comentarioevaluado || '|' || comentario FROM hr_evaluacionempleado WHERE " + Donde));
             Assert.Equal("2", Fila("SELECT COUNT(*) FROM hr_detalleevaluacion WHERE " + Donde + " AND calificacion = 3"));
             Assert.Equal("2", Fila("SELECT COUNT(*) FROM hr_empleadofuncion WHERE " + Donde + " AND calificacion = 90"));
             Assert.Equal("EXCEL AVANZADO", Fila("SELECT c.cursodescripcion FROM hr_empleadonecesidadcapacita n JOIN hr_capacitacion c ON c.companyowner = n.companyowner AND c.capacitacion = n.capacitacion WHERE n." + Donde.Replace(" AND ", " AND n.")));
             Assert.Equal("1", Fila("SELECT COUNT(*) FROM hr_empleadocapacitacion WHERE companyowner = '00100001' AND empleado = 1008"));
 
+            // A function saved with no participation factor reads back without one.
+            Aplicacion.Sql("UPDATE hr_empleadofuncion SET factorparticipacion = NULL WHERE " + Donde + " AND secuencia = 2");
             JsonNode g = await Get("api/rrhh/HrEvaluacionDesempeno/obtenerEvaluacion?" + Clave);
             Assert.Equal("BUEN ANIO", S(Q(g, "Cabecera"), "EvaluadoComentario"));
+            Assert.Equal("SIGA ASI", S(Q(g, "Cabecera"), "evaluadorComentario"));
+            Assert.Null(S(Q(g, "ListaFunciones")[1], "Factorparticipacion"));
+            Assert.Equal("60", S(Q(g, "ListaFunciones")[1], "TotalPesoFuncion"));
             Assert.All(Q(g, "ListaCompetencias").AsArray(), c => { Assert.Equal("3", S(c, "Calificacion")); Assert.Equal("N", S(c, "FlagNuevo")); });
             Assert.Equal("90", S(Q(g, "ListaFunciones")[0], "Calificacion"));
             Assert.Equal("80", S(Q(g, "ListaMetas")[0], "Calificacion"));
@@ -222,6 +231,18 @@ INSERT INTO hr_empleado_objetivos (companyowner, empleado, secuencia, descripcio
             Assert.True(estado == HttpStatusCode.OK, texto);
             Assert.Equal("CE", Fila("SELECT estado FROM hr_evaluacionempleado WHERE " + Donde));
             Assert.Equal("70", Fila("SELECT CAST(calificacion AS integer) FROM hr_empleadofuncion WHERE " + Donde + " AND secuencia = 2"));
+            // Saving again does not count the already enrolled employee once more.
+            Assert.Equal("1|1", Fila("SELECT numeroparticipantes || '|' || numerovacantes FROM hr_capacitacion WHERE companyowner = '00100001' AND curso = 8901"));
+        }
+
+        [Fact]
+        public async Task CompetenciasNoHabilitadasNoSeGuardan()
+        {
+            Aplicacion.Sql("UPDATE hr_evaluacionseguridad SET competenciahabilitar = 'N' WHERE companyowner = '00100001' AND secuenciaeval = 8901");
+            (HttpStatusCode estado, string texto) = await Post("api/rrhh/HrEvaluacionDesempeno/salvar", await FormularioLleno());
+            Assert.True(estado == HttpStatusCode.OK, texto);
+            Assert.Equal("0", Fila("SELECT COUNT(*) FROM hr_detalleevaluacion WHERE " + Donde));
+            Assert.Equal("2", Fila("SELECT COUNT(*) FROM hr_empleadofuncion WHERE " + Donde));
         }
 
         [Fact]

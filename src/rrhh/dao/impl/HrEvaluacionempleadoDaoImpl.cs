@@ -299,12 +299,11 @@ namespace net.ralbezo.spring.rrhh.dao.impl
             // On an empty list no total is computed, and the empty list is returned.
             if (lista.Count > 0)
             {
-                // Sums every function's participation factor. Every row must carry a factor,
-                // because casting a null nullable decimal throws InvalidOperationException.
+                // Sums every function's participation factor; a function with none adds 0.
                 decimal totalFactor = 0;
                 for (int i=  0;i < lista.Count; i++)
                 {
-                    totalFactor = totalFactor + (decimal)lista[i].Factorparticipacion;
+                    totalFactor = totalFactor + (lista[i].Factorparticipacion ?? 0);
                 }   
                 
                 // Unlike goals and objectives, every function gets the same total. Example:

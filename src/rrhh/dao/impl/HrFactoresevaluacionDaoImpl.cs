@@ -474,9 +474,9 @@ namespace net.ralbezo.spring.rrhh.dao.impl
                 {
                     obj.FactorParticipacion = _reader.GetDecimal(2);
                 }
-                if (!_reader.IsDBNull(2))
+                if (!_reader.IsDBNull(3))
                 {
-                    obj.FactorParticipacion = _reader.GetDecimal(2);
+                    obj.Resultado = _reader.GetDecimal(3);
                 }
                 rpta.Add(obj);
             }

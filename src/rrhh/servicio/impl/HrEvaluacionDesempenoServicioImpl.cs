@@ -257,7 +257,7 @@ namespace net.ralbezo.spring.rrhh.servicio.impl
                 merito.EmpleadoEvaluador = evaluador;
             }
             evaluacion.ListaCapacitaciones = hrEvaluacionempleadoDao.listarCapacitaciones(evaluadoCompania, evaluadoId, secuenciaEval, evaluador);
-            evaluacion.ListaAcciones = hrEvaluacionempleadoDao.listarAcciones(evaluadoCompania, evaluadoId, secuenciaEval, evaluador);
+            evaluacion.ListaAcciones ??= hrEvaluacionempleadoDao.listarAcciones(evaluadoCompania, evaluadoId, secuenciaEval, evaluador);
             evaluacion.ListaRevisiones = hrEvaluacionempleadoDao.listarRevisiones(evaluadoCompania, evaluadoId, secuenciaEval, evaluador);
 
             return evaluacion;
@@ -297,6 +297,7 @@ namespace net.ralbezo.spring.rrhh.servicio.impl
         {
             DtoEvaluacionSeguridad seguridad = obtenerSeguridad(evaluacion.Cabecera.EvaluacionCompania, evaluacion.Cabecera.EvaluadoId, evaluacion.Cabecera.SecuenciaEval, evaluacion.Cabecera.TipoEvaluador);
             
+            if (UBoolean.validarFlag(seguridad.CompetenciaHabilitar) && !UValidador.esListaVacia(evaluacion.ListaCompetencias))
             foreach (DtoEvaluacionCompetencia detalle in evaluacion.ListaCompetencias)
             {
                 if (!UBoolean.validarFlag(detalle.FlagEliminado) || !UBoolean.validarFlag(detalle.FlagNuevo))
@@ -633,12 +634,11 @@ namespace net.ralbezo.spring.rrhh.servicio.impl
                     hrCapacitacion = hrCapacitacionDao.obtenerCapacitacion(evaluacion.Cabecera.EvaluacionCompania, anoActual, "P", necesidad.Curso);
                     if (hrCapacitacion != null)
                     {
-                        hrCapacitacion.Numeroparticipantes = hrCapacitacion.Numeroparticipantes + 1;
-                        hrCapacitacion.Numerovacantes = hrCapacitacion.Numerovacantes + 1;
-
                         hrEmpleadocapacitacion = hrEmpleadocapacitacionDao.obtenerPorId(new object[] { evaluacion.Cabecera.EvaluacionCompania, hrCapacitacion.Capacitacion, evaluacion.Cabecera.EvaluadoId });
                         if (hrEmpleadocapacitacion == null)
                         {
+                            hrCapacitacion.Numeroparticipantes = hrCapacitacion.Numeroparticipantes + 1;
+                            hrCapacitacion.Numerovacantes = hrCapacitacion.Numerovacantes + 1;
                             hrEmpleadocapacitacion = new HrEmpleadocapacitacion();
                             hrEmpleadocapacitacion.Capacitacion = hrCapacitacion.Capacitacion;
                             hrEmpleadocapacitacion.Empleado = evaluacion.Cabecera.EvaluadoId;
@@ -859,8 +859,8 @@ namespace net.ralbezo.spring.rrhh.servicio.impl
                 hrEvaluacionEmpleado.Estado = "CE";
             }
 
-            hrEvaluacionEmpleado.Comentario = evaluacion.Cabecera.EvaluadoComentario;
-            hrEvaluacionEmpleado.Comentarioevaluado = evaluacion.Cabecera.evaluadorComentario;
+            hrEvaluacionEmpleado.Comentario = evaluacion.Cabecera.evaluadorComentario;
+            hrEvaluacionEmpleado.Comentarioevaluado = evaluacion.Cabecera.EvaluadoComentario;
             hrEvaluacionEmpleado.Companiaevaluador = evaluacion.Cabecera.EvaluacionCompania;
             hrEvaluacionEmpleado.Fechaevaluacion = DateTime.Now;
             hrEvaluacionEmpleado.Ultimafechamodif = DateTime.Now;
