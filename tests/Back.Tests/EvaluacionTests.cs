@@ -150,6 +150,10 @@ INSERT INTO hr_empleado_objetivos (companyowner, empleado, secuencia, descripcio
             Assert.Equal("2026-03-16T00:00:00", S(r, "fechaFinCalibracion"));
             r = await Get(Jefe, "api/rrhh/HrEvaluacionperiodo/obtenerFechaFinConformidad?diasCalibracion=0&fechaEvaluacionFinal=2026-03-14");
             Assert.Equal("2026-03-14T00:00:00", S(r, "fechaFinCalibracion"));
+            // A weekday holiday is no working day: Tuesday 6 October plus 3 skips Thursday 8.
+            Aplicacion.Sql("DELETE FROM pr_calendarioferiados WHERE fechamesdia = '08102026'; INSERT INTO pr_calendarioferiados (fechamesdia, allsucursal, descripcion) VALUES ('08102026', 'S', 'FERIADO PRUEBA');");
+            r = await Get(Jefe, "api/rrhh/HrEvaluacionperiodo/obtenerFechaFinConformidad?diasCalibracion=3&fechaEvaluacionFinal=2026-10-06");
+            Assert.Equal("2026-10-12T00:00:00", S(r, "fechaFinCalibracion"));
         }
 
         [Fact]

@@ -347,10 +347,10 @@ namespace net.ralbezo.spring.rrhh.dao.impl
             {
                 dateTime = dateTime.AddDays(1.0);
                 // DayOfWeek formatted with "d" yields its numeric value, Sunday = 0 through
-                // Saturday = 6, so 1 to 5 are Monday to Friday. Holidays are not skipped here;
-                // esDiaFeriado is not consulted.
+                // Saturday = 6, so 1 to 5 are Monday to Friday. Holidays (esDiaFeriado) are
+                // skipped.
                 int num = Convert.ToInt16(dateTime.DayOfWeek.ToString("d"));
-                if (num == 1 || num == 2 || num == 3 || num == 4 || num == 5)
+                if ((num == 1 || num == 2 || num == 3 || num == 4 || num == 5) && esDiaFeriado(dateTime) == 0)
                     ++index;
             }
             evaluacionperiodo.FechaFinCalibracion = new DateTime?(dateTime);
