@@ -12,12 +12,10 @@ namespace net.ralbezo.spring.rrhh.dominio
     public class HrDetalleEvaluacionConduc : HrDetalleEvaluacionConducPk
     {
         [Display(Name ="Calificacion") ]   
-		[MaxLength(200)]
 		[Column("CALIFICACION")]
 		public decimal? Calificacion { get; set; }
         
         [Display(Name ="Orden") ]   
-		[MaxLength(200)]
 		[Column("ORDEN")]
 		public decimal? Orden { get; set; }
         

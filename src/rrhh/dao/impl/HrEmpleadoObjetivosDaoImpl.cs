@@ -35,7 +35,7 @@ namespace net.ralbezo.spring.rrhh.dao.impl
 		return this.obtenerPorId(new HrEmpleadoObjetivosPk(Companyowner, Empleado, Secuencia).obtenerArreglo());
 	}
 
-	public HrEmpleadoObjetivos obtenerPorId(HrMeritosfaltasPk id)
+	public HrEmpleadoObjetivos obtenerPorId(HrEmpleadoObjetivosPk id)
 	{
 		return this.obtenerPorId(id.obtenerArreglo());
 	}

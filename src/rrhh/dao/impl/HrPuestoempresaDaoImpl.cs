@@ -86,12 +86,12 @@ namespace net.ralbezo.spring.rrhh.dao.impl {
 			FiltroArbolOrganigrama filtrarQueryParams = new FiltroArbolOrganigrama();
 			HrOrganigramaHistCab ultimoOrganigramaHist = hrOrganigramaHistCabDao.obtenerUltimo("01000000", DateTime.Now.Year);
 
-			// When the year has no header, a blank one stands in with the current year. Its
-			// Secuencia is not set here, so the next line's .Value depends on the entity's
-			// default.
+			// When the year has no header, a blank one stands in with the current year and
+			// Secuencia 0.
 			if(ultimoOrganigramaHist ==null) {
 				ultimoOrganigramaHist = new HrOrganigramaHistCab();
 				ultimoOrganigramaHist.Ano = DateTime.Now.Year;
+				ultimoOrganigramaHist.Secuencia = 0;
 			}
 			filtro.Secuencia = ultimoOrganigramaHist.Secuencia.Value;
 			filtro.Anio = ultimoOrganigramaHist.Ano.Value;
@@ -260,6 +260,7 @@ namespace net.ralbezo.spring.rrhh.dao.impl {
 			if(ultimoOrganigramaHist ==null) {
 				ultimoOrganigramaHist = new HrOrganigramaHistCab();
 				ultimoOrganigramaHist.Ano = DateTime.Now.Year;
+				ultimoOrganigramaHist.Secuencia = 0;
 			}
 			filtro.Secuencia = ultimoOrganigramaHist.Secuencia.Value;
 			filtro.Anio = ultimoOrganigramaHist.Ano.Value;
@@ -322,6 +323,7 @@ namespace net.ralbezo.spring.rrhh.dao.impl {
 			if(ultimoOrganigramaHist ==null) {
 				ultimoOrganigramaHist = new HrOrganigramaHistCab();
 				ultimoOrganigramaHist.Ano = DateTime.Now.Year;
+				ultimoOrganigramaHist.Secuencia = 0;
 			}
 			filtro.Secuencia = ultimoOrganigramaHist.Secuencia.Value;
 			filtro.Anio = ultimoOrganigramaHist.Ano.Value;
