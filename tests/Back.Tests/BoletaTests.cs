@@ -1,4 +1,7 @@
+using Microsoft.AspNetCore.Hosting;
+using Microsoft.Extensions.Configuration;
 using System.Net;
+using System.Net.Http.Headers;
 using System.Net.Http.Json;
 using System.Text;
 using System.Text.Json;
@@ -252,6 +255,17 @@ INSERT INTO pr_planillaempleadoconcepto (companiasocio, tipoplanilla, periodo, t
             {
                 Aplicacion.Sql("UPDATE parametrosmast SET texto = 'boletas@empresademo.pe' WHERE aplicacioncodigo = 'SN' AND parametroclave = 'CORRE' AND companyowner = '999999'");
             }
+        }
+
+        [Fact]
+        public async Task ObservacionConElServicioDeCorreoEnError()
+        {
+            using var caido = app.WithWebHostBuilder(b => b.ConfigureAppConfiguration((c, conf) =>
+                conf.AddInMemoryCollection(new Dictionary<string, string> { ["Security:Api.Correo"] = Aplicacion.Seguridad + "caido/" })));
+            HttpClient cliente = caido.CreateClient();
+            cliente.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", "token-empleado-1001");
+            JsonElement respuesta = await Json(await cliente.PostAsJsonAsync(RUTA + "enviarObservacion", new { concepto = "0500", observaciones = "No llega" }));
+            Assert.Equal("No se ha podido enviar el mensaje", respuesta.GetProperty("observaciones").GetString());
         }
 
         [Fact]

@@ -442,7 +442,7 @@ namespace net.ralbezo.spring.planilla.servicio.impl
 
                 respuestaSecondary = clientSecondary.PostAsJsonAsync<List<DtoEmail>>(configuration["Security:Api.Correo"] + "enviarCorreo", lstDtoEmail).Result;
                 String msg = respuestaSecondary.Content.ReadAsStringAsync().Result;
-                dto.Observaciones = "Se ha enviado el mensaje";
+                dto.Observaciones = respuestaSecondary.IsSuccessStatusCode ? "Se ha enviado el mensaje" : "No se ha podido enviar el mensaje";
             }
             return dto;
         }
