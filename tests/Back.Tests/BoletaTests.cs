@@ -230,6 +230,24 @@ INSERT INTO pr_planillaempleadoconcepto (companiasocio, tipoplanilla, periodo, t
         }
 
         [Fact]
+        public async Task TituloDeLaBoletaDesdeElInicioMasTemprano()
+        {
+            try
+            {
+                // Another payroll's NO0 process of the same period starts earlier.
+                Aplicacion.Sql("INSERT INTO pr_procesoperiodo (companiasocio, periodo, tipoplanilla, tipoproceso, flagprocesado, flagaprobado, fechadesde, fechahasta) "
+                    + "VALUES ('00100001', '209103', 'OB', 'NO0', 'S', 'S', '2091-02-26', '2091-03-25')");
+                JsonElement respuesta = await Post("imprimir", slip);
+                string html = Encoding.UTF8.GetString(Convert.FromBase64String(respuesta.GetProperty("data").GetString()));
+                Assert.Contains("MARZO 2091 DEL 26/02/2091 AL 31/03/2091", html.ToUpperInvariant());
+            }
+            finally
+            {
+                Aplicacion.Sql("DELETE FROM pr_procesoperiodo WHERE companiasocio = '00100001' AND periodo = '209103' AND tipoplanilla = 'OB'");
+            }
+        }
+
+        [Fact]
         public async Task EnviaObservacionAlCorreoConfigurado()
         {
             string marca = "Observacion " + Guid.NewGuid();

@@ -42,16 +42,15 @@ namespace net.ralbezo.spring.planilla.dao.impl
             DateTime? fechainicio = null;
             DateTime? fechafin = null;
 
-            // Both bounds keep the latest date seen: the start is the greatest Fechadesde and the
-            // end the greatest Fechahasta. Rows from 01/03 to 15/03 and 16/03 to 31/03 give
-            // "16/03/yyyy al 31/03/yyyy".
+            // The start is the earliest Fechadesde and the end the latest Fechahasta. Rows from
+            // 01/03 to 15/03 and 16/03 to 31/03 give "01/03/yyyy al 31/03/yyyy".
             for (int i = 0; i < lst.Count; i++)
             {
                 if (!fechainicio.HasValue)
                 {
                     fechainicio = lst[i].Fechadesde;
                 }
-                else if (fechainicio.Value.CompareTo(lst[i].Fechadesde) < 0)
+                else if (lst[i].Fechadesde < fechainicio)
                 {
                     fechainicio = lst[i].Fechadesde;
                 }
