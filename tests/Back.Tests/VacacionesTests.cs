@@ -90,6 +90,17 @@ namespace Back.Tests
         }
 
         [Fact]
+        public async Task FalloDeUnPeriodoAntiguoNoBloqueaElSiguiente()
+        {
+            // The oldest of three periods takes 5 days ending on Friday 7, a failure that is dropped; the next block ends on Wednesday 12.
+            Limpiar(1005);
+            Periodo(1005, 1, "2022", 30, 5);
+            Periodo(1005, 2, "2023", 30, 30);
+            Periodo(1005, 3, "2024", 30, 30);
+            Assert.DoesNotContain(Reincorporacion, await Validar(new { fechainicio = "2025-03-03", fechafin = "2025-03-12" }));
+        }
+
+        [Fact]
         public async Task BloqueDeSieteDiasYaGozadoCuentaParaLaRegla()
         {
             // Entitlement 15 with a 7-day block used: 3 more days leave 8 for the other block.

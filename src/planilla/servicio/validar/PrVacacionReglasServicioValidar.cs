@@ -126,9 +126,9 @@ namespace net.ralbezo.spring.planilla.servicio.validar
             int maxNumeroPeriodoEnDtoPeriodoVacacional = dtoSolicitudVacacionValidacion.historialVacacional.Max(periodo => periodo.numeroPeriodo);
             foreach (DtoPeriodoVacacional dtoPeriodoVacacional in dtoSolicitudVacacionValidacion.historialVacacional.Where(x => x.diasAInsertar > 0))
             {
-                mensajesHeaderVacaciones.AddRange(regla003(dtoPeriodoVacacional));
-                // mensajesHeaderVacaciones is never cleared, so once one period fails regla003 the
-                // check stays true for every later period in the loop.
+                mensajesHeaderVacaciones = regla003(dtoPeriodoVacacional);
+                // mensajesHeaderVacaciones holds only this period's regla003 result, so an older
+                // period's failure is not carried into a later period.
                 if (mensajesHeaderVacaciones.Count > 0)
                 {
                     // The && binds tighter than ||, so the advance-request flag only guards the
