@@ -112,6 +112,15 @@ namespace Back.Tests
         }
 
         [Fact]
+        public async Task LoQueQuedaSeCuentaDeLosDiasPendientes()
+        {
+            // Entitlement 30 with 15 pending: 3 days leave 12, too few for the 7 and 8-day blocks.
+            Limpiar(1005);
+            Periodo(1005, 1, "2024", 30, 15);
+            Assert.Contains("TIENE QUE ARREGLAR EN ESTA SOLICITUD A 7 o mas", await Validar(new { fechainicio = "2025-03-03", fechafin = "2025-03-05" }));
+        }
+
+        [Fact]
         public async Task SolicitarEditarVerListarAnularYEliminar()
         {
             Limpiar(1005);

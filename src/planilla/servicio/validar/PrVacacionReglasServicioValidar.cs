@@ -230,9 +230,9 @@ namespace net.ralbezo.spring.planilla.servicio.validar
 
             if (!cumpleREGLA)
             {
-                // sobrante is the part of the period's entitlement left after this request. With
+                // sobrante is the part of the period's pending days left after this request. With
                 // 15 or more left, the rule can still be met later, so no message is produced.
-                int sobrante = dtoPeriodoVacacional.correspondePorPeriodo - dtoPeriodoVacacional.diasAInsertar;
+                int sobrante = dtoPeriodoVacacional.pendientesPorPeriodo - dtoPeriodoVacacional.diasAInsertar;
                 if (sobrante >= 15)
                 {
                     esSubReciduo = true;
@@ -377,7 +377,7 @@ namespace net.ralbezo.spring.planilla.servicio.validar
                     // cantResiduoDias is the number of rest days still missing on the weekday with
                     // the larger requirement, measured only against earlier ranges.
                     cantResiduoDias = cantMaxDiaInteres - (cantSabadosGozados > cantDomingoGozados ? cantSabadosGozados : cantDomingoGozados);
-                    int sobrante = dtoPeriodoVacacional.correspondePorPeriodo - dtoPeriodoVacacional.diasAInsertar;
+                    int sobrante = dtoPeriodoVacacional.pendientesPorPeriodo - dtoPeriodoVacacional.diasAInsertar;
                     int trabajador = dtoPeriodoVacacional.correspondePorPeriodo;
 
                     cantDiasPosiblesAGozar = cantResiduoDias;
