@@ -326,5 +326,16 @@ namespace Back.Tests
             Assert.Contains("no puede estar vacio", texto);
             Assert.Equal(0L, Aplicacion.Valor("SELECT COUNT(*) FROM pr_vacacionperiodo WHERE empleado = 1006"));
         }
+
+        [Fact]
+        public async Task SolicitudConUnCampoMasLargoQueSuColumnaSeRechaza()
+        {
+            Limpiar(1005);
+            (HttpStatusCode estado, string texto) = await Post("token-empleado-1005", "PrSolicitudvacacion/registrar",
+                new { fechainicio = "2025-03-03", fechafin = "2025-03-16", dias = 14, numeroProceso = 960021, comentario = new string('x', 4001) });
+            Assert.True(estado == HttpStatusCode.BadRequest, texto);
+            Assert.Contains("COMENTARIO", texto);
+            Assert.Equal(0L, Aplicacion.Valor("SELECT COUNT(*) FROM pr_solicitudvacacion WHERE empleado = 1005"));
+        }
     }
 }

@@ -205,7 +205,7 @@ namespace net.ralbezo.spring.planilla.servicio.validar
             if (listaMensaje.Count > 0) return listaMensaje;
 
             List<ValidationResult> errores = new List<ValidationResult>();
-            bool esModeloValido = Validator.TryValidateObject(bean, new ValidationContext(bean), errores);
+            bool esModeloValido = Validator.TryValidateObject(bean, new ValidationContext(bean), errores, true);
 
             foreach (ValidationResult res in errores)
             {
