@@ -337,5 +337,19 @@ namespace Back.Tests
             Assert.Contains("COMENTARIO", texto);
             Assert.Equal(0L, Aplicacion.Valor("SELECT COUNT(*) FROM pr_solicitudvacacion WHERE empleado = 1005"));
         }
+
+        [Fact]
+        public async Task PagoUsoOPeriodoConUnCampoMasLargoQueSuColumnaSeRechaza()
+        {
+            Limpiar(1006);
+            string t = "token-empleado-1006";
+            (HttpStatusCode estado, string texto) = await Post(t, "PrVacacionpago/registrar", new { empleado = 1006, numeroperiodo = 1, secuencia = 1, periodo = "202503", diaspago = 10, numeroproceso = 960063, concepto = "12345" });
+            Assert.True(estado == HttpStatusCode.BadRequest, texto);
+            Assert.Contains("Concepto", texto);
+            (estado, texto) = await Post(t, "PrVacacionutilizacion/registrar", new { empleado = 1006, numeroperiodo = 1, secuencia = 1, tipoutilizacion = "VACA", diasutilizacion = 5, numeroproceso = 960064 });
+            Assert.True(estado == HttpStatusCode.BadRequest, texto);
+            (estado, texto) = await Post(t, "PrVacacionperiodo/registrar", new { empleado = 1006, numeroperiodo = 9, ano = "20245", mes = "01", derecho = 30 });
+            Assert.True(estado == HttpStatusCode.BadRequest, texto);
+        }
     }
 }

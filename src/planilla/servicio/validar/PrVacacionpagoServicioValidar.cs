@@ -156,10 +156,9 @@ namespace net.ralbezo.spring.planilla.servicio.validar
 				return mensajes;
 			}
 			List<ValidationResult> results = new List<ValidationResult>();
-			// Without validateAllProperties, only required-field rules and class-level checks run,
-			// and other property attributes are skipped. The bool result is ignored, and any
-			// result becomes an error message.
-			bool valido = Validator.TryValidateObject(bean, new ValidationContext(bean), results);
+			// validateAllProperties runs every declared field rule (required, length and the
+			// rest). The bool result is ignored, and any result becomes an error message.
+			bool valido = Validator.TryValidateObject(bean, new ValidationContext(bean), results, true);
 			foreach (ValidationResult atributo in results){
 				mensajes.Add(new MensajeUsuario(MensajeUsuario.tipo_mensaje.ERROR, atributo.ErrorMessage));
 			}

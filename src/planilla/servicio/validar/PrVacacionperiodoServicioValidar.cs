@@ -152,9 +152,9 @@ namespace net.ralbezo.spring.planilla.servicio.validar
 				return mensajes;
 			}
 			List<ValidationResult> results = new List<ValidationResult>();
-			// Only required fields and class-level checks are evaluated, since
-			// validateAllProperties is left false. Every returned result is reported as an error.
-			bool valido = Validator.TryValidateObject(bean, new ValidationContext(bean), results);
+			// validateAllProperties runs every declared field rule, not only the required ones.
+			// Every returned result is reported as an error.
+			bool valido = Validator.TryValidateObject(bean, new ValidationContext(bean), results, true);
 			foreach (ValidationResult atributo in results){
 				mensajes.Add(new MensajeUsuario(MensajeUsuario.tipo_mensaje.ERROR, atributo.ErrorMessage));
 			}

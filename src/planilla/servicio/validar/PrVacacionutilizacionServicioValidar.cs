@@ -217,9 +217,9 @@ PrVacacionutilizacion bean)
         }
 
         List<System.ComponentModel.DataAnnotations.ValidationResult> resultadosValidacion = new List<System.ComponentModel.DataAnnotations.ValidationResult>();
-        // Without validateAllProperties set to true, TryValidateObject checks only Required
-        // attributes, not range or length rules.
-        var resultadoValidacionGeneral = System.ComponentModel.DataAnnotations.Validator.TryValidateObject(bean, new System.ComponentModel.DataAnnotations.ValidationContext(bean, null, null), resultadosValidacion);
+        // With validateAllProperties set to true, TryValidateObject checks the range and length
+        // rules as well as the Required attributes.
+        var resultadoValidacionGeneral = System.ComponentModel.DataAnnotations.Validator.TryValidateObject(bean, new System.ComponentModel.DataAnnotations.ValidationContext(bean, null, null), resultadosValidacion, true);
 
         // Each failed annotation becomes one error message; an empty list means the bean passed.
         foreach (System.ComponentModel.DataAnnotations.ValidationResult item in resultadosValidacion)
