@@ -133,8 +133,8 @@ namespace net.ralbezo.spring.planilla.dao.impl
             dtoSolicitudVacacionValidacion.historialVacacional = lstPeriodovacacional;
             dtoSolicitudVacacionValidacion.agregarRangoAlHistorial(lstSvac);
             // The ranges were added after each period was built, so they are numbered here as the
-            // period's constructor numbers them (newest start first, from 1).
-            dtoSolicitudVacacionValidacion.historialVacacional.ForEach(p => { int j = 1; p.lstUtilizadosPorPeriodo.OrderByDescending(r => r.inicio).ToList().ForEach(r => r.secuenciaIniciandoDesdeElMasAntiguo = j++); });
+            // period's constructor numbers them (oldest start first, from 1).
+            dtoSolicitudVacacionValidacion.historialVacacional.ForEach(p => { int j = 1; p.lstUtilizadosPorPeriodo.OrderBy(r => r.inicio).ToList().ForEach(r => r.secuenciaIniciandoDesdeElMasAntiguo = j++); });
 
             return dtoSolicitudVacacionValidacion;
         }

@@ -40,10 +40,10 @@ namespace net.ralbezo.spring.planilla.servicio.validar
             diasAInsertar = 0;
             lstUtilizadosPorPeriodo = _lstUtilizadosPorPeriodo;
 
-            // Sorted newest start first, so the sequence numbers below count from the most recent
-            // range, whatever the property name says.
+            // Sorted oldest start first, so the sequence numbers below count from the oldest
+            // range, as the property name says.
             lstUtilizadosPorPeriodo = lstUtilizadosPorPeriodo
-                .OrderByDescending(rango => rango.inicio)
+                .OrderBy(rango => rango.inicio)
                 .ToList();
 
             // Sequence starts at 1; the default of 0 on a range marks one that never passed
