@@ -45,9 +45,8 @@ namespace net.ralbezo.spring.planilla.dao.impl
 
             // The first pass only counts each type so the rows can be created before they are
             // filled. Concepts with any other type code, or with a NULL type, are left off the
-            // slip. A NULL type would make Equals throw, because the type is read into the DTO
-            // only when the column is not NULL.
-            foreach (var item in lstDtoPlanillaEmpleadoConcepto)
+            // slip; a NULL type is skipped here, since Equals cannot be called on it.
+            foreach (var item in lstDtoPlanillaEmpleadoConcepto.Where(x => x.conceptoIdTipo != null))
             {
                 if (item.conceptoIdTipo.Equals("IN"))
                 {
@@ -92,7 +91,7 @@ namespace net.ralbezo.spring.planilla.dao.impl
 
             // This pass must use the same type codes as the counting pass. Otherwise an index
             // could run past the rows that were created.
-            foreach (var item in lstDtoPlanillaEmpleadoConcepto)
+            foreach (var item in lstDtoPlanillaEmpleadoConcepto.Where(x => x.conceptoIdTipo != null))
             {
                 if (item.conceptoIdTipo.Equals("IN"))
                 {
