@@ -40,7 +40,7 @@ namespace net.ralbezo.spring.planilla.servicio.validar
                 bean.Estado = PrSolicitudvacacion.ESTADO_SOLICITUD;
             };
 
-            bean.Ultimousuario = ((UsuarioSeguridad) (usuarioActual)).UsuarioLogin;
+            bean.Ultimousuario = ((UsuarioSeguridad) (usuarioActual))?.UsuarioLogin;
             bean.Ultimafechamodif = DateTime.Today;
 
             return bean;

@@ -34,15 +34,15 @@ namespace net.ralbezo.spring.planilla.servicio.validar
 		/// <summary>
 		/// Fills an empty status with the active value and stamps the login user and today's date,
 		/// time part dropped. The insert flag is never read here, so all three paths stamp alike.
-		/// The cast throws when the current user is not a UsuarioSeguridad, and a null user fails
-		/// here before coreBasico can report it.
+		/// The cast throws when the current user is not a UsuarioSeguridad; a null user stamps no
+		/// login and is reported by coreBasico.
 		/// </summary>
 		private PrVacacionpago prepararBasico(UsuarioActual usuarioActual, PrVacacionpago bean, Boolean flgInsertar){
 			if(UString.estaVacio(bean.Estado)){
 				bean.Estado = ConstanteEstadoGenerico.ACTIVO;
 			}
 			
-			bean.Ultimousuario = ((UsuarioSeguridad)usuarioActual).UsuarioLogin;
+			bean.Ultimousuario = ((UsuarioSeguridad)usuarioActual)?.UsuarioLogin;
 			bean.Ultimafechamodif = DateTime.Today;
 			
 			return bean;

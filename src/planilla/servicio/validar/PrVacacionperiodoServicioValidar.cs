@@ -33,15 +33,15 @@ namespace net.ralbezo.spring.planilla.servicio.validar
 
 		/// <summary>
 		/// Sets an empty status to active and stamps the login user and the date with no time. The
-		/// insert flag has no effect. A user that is not a UsuarioSeguridad throws on the cast, and
-		/// a null user fails here before coreBasico can flag it.
+		/// insert flag has no effect. A user that is not a UsuarioSeguridad throws on the cast; a
+		/// null user stamps no login and is flagged by coreBasico.
 		/// </summary>
 		private PrVacacionperiodo prepararBasico(UsuarioActual usuarioActual, PrVacacionperiodo bean, Boolean flgInsertar){
 			if(UString.estaVacio(bean.Estado)){
 				bean.Estado = ConstanteEstadoGenerico.ACTIVO;
 			}
 			
-			bean.Ultimousuario = ((UsuarioSeguridad)usuarioActual).UsuarioLogin;
+			bean.Ultimousuario = ((UsuarioSeguridad)usuarioActual)?.UsuarioLogin;
 			bean.Ultimafechamodif = DateTime.Today;
 			
 			return bean;

@@ -39,7 +39,7 @@ public class PrVacacionutilizacionServicioValidar : GenericoServicioValidar
             bean.Estado = ConstanteEstadoGenerico.ACTIVO;
         }
 
-        bean.Ultimousuario = usuarioActual.UsuarioLogin;
+        bean.Ultimousuario = usuarioActual?.UsuarioLogin;
         bean.Ultimafechamodif = DateTime.Today;
         return bean;
     }
