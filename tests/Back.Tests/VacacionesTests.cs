@@ -276,6 +276,18 @@ namespace Back.Tests
         }
 
         [Fact]
+        public async Task UnUsoSinDiasNoImpideListarLosDelPeriodo()
+        {
+            Limpiar(1006);
+            Periodo(1006, 1, "2024", 30, 30);
+            (HttpStatusCode estado, string texto) = await Post("token-empleado-1006", "PrVacacionutilizacion/registrar", new { empleado = 1006, numeroperiodo = 1, secuencia = 1, tipoutilizacion = "VAC", numeroproceso = 960053 });
+            Assert.Equal(HttpStatusCode.OK, estado);
+            (estado, texto) = await Post("token-empleado-1006", "PrVacacionutilizacion/listarPorPeriodo", new { numeroPeriodo = 1 });
+            Assert.True(estado == HttpStatusCode.OK, texto);
+            Assert.Equal(0d, JsonDocument.Parse(texto).RootElement[0].GetProperty("diasutilizacionAux").GetDouble());
+        }
+
+        [Fact]
         public async Task MantenimientoDePeriodosUsosYPagos()
         {
             Limpiar(1006);

@@ -114,9 +114,9 @@ namespace net.ralbezo.spring.planilla.dao.impl
                     if (item.DiasutilizacionAux == null)
                     {
                         item.DiasutilizacionAux = 0;
-                        // Diasutilizacion.Value throws when the days are null. For example, days
+                        // Null days count as 0, as in the period totals. For example, days
                         // of 2 and then 3 give totals of 2 and 5.
-                        acumulado = acumulado + item.Diasutilizacion.Value;
+                        acumulado = acumulado + (item.Diasutilizacion ?? 0);
                         item.DiasutilizacionAux = acumulado;
                     }
                 }
