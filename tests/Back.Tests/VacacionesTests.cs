@@ -103,7 +103,7 @@ namespace Back.Tests
         [Fact]
         public async Task BloqueDeSieteDiasYaGozadoCuentaParaLaRegla()
         {
-            // Entitlement 15 with a 7-day block used: 3 more days leave 8 for the other block.
+            // Entitlement 15 with a 7-day block used and 8 pending: the block counts, so 3 days ask for an 8-day request, not the impossible rule.
             Limpiar(1005);
             Periodo(1005, 1, "2024", 15, 8);
             Aplicacion.Sql("INSERT INTO pr_vacacionutilizacion (empleado, companiasocio, numeroperiodo, secuencia, fechainicio, fechafin, tipoutilizacion, diasutilizacion, numeroproceso, estado) "
