@@ -90,14 +90,34 @@ namespace Back.Tests
         }
 
         [Fact]
+        public async Task FalloDeUnPeriodoAntiguoNoBloqueaElSiguiente()
+        {
+            // The oldest of three periods takes 5 days ending on Friday 7, a failure that is dropped; the next block ends on Wednesday 12.
+            Limpiar(1005);
+            Periodo(1005, 1, "2022", 30, 5);
+            Periodo(1005, 2, "2023", 30, 30);
+            Periodo(1005, 3, "2024", 30, 30);
+            Assert.DoesNotContain(Reincorporacion, await Validar(new { fechainicio = "2025-03-03", fechafin = "2025-03-12" }));
+        }
+
+        [Fact]
         public async Task BloqueDeSieteDiasYaGozadoCuentaParaLaRegla()
         {
-            // Entitlement 15 with a 7-day block used: 3 more days leave 8 for the other block.
+            // Entitlement 15 with a 7-day block used and 8 pending: the block counts, so 3 days ask for an 8-day request, not the impossible rule.
             Limpiar(1005);
             Periodo(1005, 1, "2024", 15, 8);
             Aplicacion.Sql("INSERT INTO pr_vacacionutilizacion (empleado, companiasocio, numeroperiodo, secuencia, fechainicio, fechafin, tipoutilizacion, diasutilizacion, numeroproceso, estado) "
                 + "VALUES (1005, '00100001', 1, 1, '2025-02-03', '2025-02-09', 'VAC', 7, 960070, 'A')");
             Assert.DoesNotContain("NO PODRA CUMPLIR CON ESTA REGLAR", await Validar(new { fechainicio = "2025-03-10", fechafin = "2025-03-12" }));
+        }
+
+        [Fact]
+        public async Task LoQueQuedaSeCuentaDeLosDiasPendientes()
+        {
+            // Entitlement 30 with 15 pending: 3 days leave 12, too few for the 7 and 8-day blocks.
+            Limpiar(1005);
+            Periodo(1005, 1, "2024", 30, 15);
+            Assert.Contains("TIENE QUE ARREGLAR EN ESTA SOLICITUD A 7 o mas", await Validar(new { fechainicio = "2025-03-03", fechafin = "2025-03-05" }));
         }
 
         [Fact]
@@ -256,6 +276,18 @@ namespace Back.Tests
         }
 
         [Fact]
+        public async Task UnUsoSinDiasNoImpideListarLosDelPeriodo()
+        {
+            Limpiar(1006);
+            Periodo(1006, 1, "2024", 30, 30);
+            (HttpStatusCode estado, string texto) = await Post("token-empleado-1006", "PrVacacionutilizacion/registrar", new { empleado = 1006, numeroperiodo = 1, secuencia = 1, tipoutilizacion = "VAC", numeroproceso = 960053 });
+            Assert.Equal(HttpStatusCode.OK, estado);
+            (estado, texto) = await Post("token-empleado-1006", "PrVacacionutilizacion/listarPorPeriodo", new { numeroPeriodo = 1 });
+            Assert.True(estado == HttpStatusCode.OK, texto);
+            Assert.Equal(0d, JsonDocument.Parse(texto).RootElement[0].GetProperty("diasutilizacionAux").GetDouble());
+        }
+
+        [Fact]
         public async Task MantenimientoDePeriodosUsosYPagos()
         {
             Limpiar(1006);
@@ -305,6 +337,31 @@ namespace Back.Tests
             Assert.Equal(HttpStatusCode.BadRequest, estado);
             Assert.Contains("no puede estar vacio", texto);
             Assert.Equal(0L, Aplicacion.Valor("SELECT COUNT(*) FROM pr_vacacionperiodo WHERE empleado = 1006"));
+        }
+
+        [Fact]
+        public async Task SolicitudConUnCampoMasLargoQueSuColumnaSeRechaza()
+        {
+            Limpiar(1005);
+            (HttpStatusCode estado, string texto) = await Post("token-empleado-1005", "PrSolicitudvacacion/registrar",
+                new { fechainicio = "2025-03-03", fechafin = "2025-03-16", dias = 14, numeroProceso = 960021, comentario = new string('x', 4001) });
+            Assert.True(estado == HttpStatusCode.BadRequest, texto);
+            Assert.Contains("COMENTARIO", texto);
+            Assert.Equal(0L, Aplicacion.Valor("SELECT COUNT(*) FROM pr_solicitudvacacion WHERE empleado = 1005"));
+        }
+
+        [Fact]
+        public async Task PagoUsoOPeriodoConUnCampoMasLargoQueSuColumnaSeRechaza()
+        {
+            Limpiar(1006);
+            string t = "token-empleado-1006";
+            (HttpStatusCode estado, string texto) = await Post(t, "PrVacacionpago/registrar", new { empleado = 1006, numeroperiodo = 1, secuencia = 1, periodo = "202503", diaspago = 10, numeroproceso = 960063, concepto = "12345" });
+            Assert.True(estado == HttpStatusCode.BadRequest, texto);
+            Assert.Contains("Concepto", texto);
+            (estado, texto) = await Post(t, "PrVacacionutilizacion/registrar", new { empleado = 1006, numeroperiodo = 1, secuencia = 1, tipoutilizacion = "VACA", diasutilizacion = 5, numeroproceso = 960064 });
+            Assert.True(estado == HttpStatusCode.BadRequest, texto);
+            (estado, texto) = await Post(t, "PrVacacionperiodo/registrar", new { empleado = 1006, numeroperiodo = 9, ano = "20245", mes = "01", derecho = 30 });
+            Assert.True(estado == HttpStatusCode.BadRequest, texto);
         }
     }
 }

@@ -126,9 +126,9 @@ namespace net.ralbezo.spring.planilla.servicio.validar
             int maxNumeroPeriodoEnDtoPeriodoVacacional = dtoSolicitudVacacionValidacion.historialVacacional.Max(periodo => periodo.numeroPeriodo);
             foreach (DtoPeriodoVacacional dtoPeriodoVacacional in dtoSolicitudVacacionValidacion.historialVacacional.Where(x => x.diasAInsertar > 0))
             {
-                mensajesHeaderVacaciones.AddRange(regla003(dtoPeriodoVacacional));
-                // mensajesHeaderVacaciones is never cleared, so once one period fails regla003 the
-                // check stays true for every later period in the loop.
+                mensajesHeaderVacaciones = regla003(dtoPeriodoVacacional);
+                // mensajesHeaderVacaciones holds only this period's regla003 result, so an older
+                // period's failure is not carried into a later period.
                 if (mensajesHeaderVacaciones.Count > 0)
                 {
                     // The && binds tighter than ||, so the advance-request flag only guards the
@@ -230,9 +230,9 @@ namespace net.ralbezo.spring.planilla.servicio.validar
 
             if (!cumpleREGLA)
             {
-                // sobrante is the part of the period's entitlement left after this request. With
+                // sobrante is the part of the period's pending days left after this request. With
                 // 15 or more left, the rule can still be met later, so no message is produced.
-                int sobrante = dtoPeriodoVacacional.correspondePorPeriodo - dtoPeriodoVacacional.diasAInsertar;
+                int sobrante = dtoPeriodoVacacional.pendientesPorPeriodo - dtoPeriodoVacacional.diasAInsertar;
                 if (sobrante >= 15)
                 {
                     esSubReciduo = true;
@@ -377,7 +377,7 @@ namespace net.ralbezo.spring.planilla.servicio.validar
                     // cantResiduoDias is the number of rest days still missing on the weekday with
                     // the larger requirement, measured only against earlier ranges.
                     cantResiduoDias = cantMaxDiaInteres - (cantSabadosGozados > cantDomingoGozados ? cantSabadosGozados : cantDomingoGozados);
-                    int sobrante = dtoPeriodoVacacional.correspondePorPeriodo - dtoPeriodoVacacional.diasAInsertar;
+                    int sobrante = dtoPeriodoVacacional.pendientesPorPeriodo - dtoPeriodoVacacional.diasAInsertar;
                     int trabajador = dtoPeriodoVacacional.correspondePorPeriodo;
 
                     cantDiasPosiblesAGozar = cantResiduoDias;
