@@ -48,8 +48,8 @@ namespace net.ralbezo.spring.rrhh.dao.impl
       // Next sequence is per company: the highest Secuenciaeval for bean.Companyowner plus one.
       // DefaultIfEmpty(0) makes the first period of a company get 1, and null values fall back to
       // 1 too. Two concurrent inserts for the same company can read the same maximum.
-      int? nullable = Queryable.Max<int?>(Queryable.DefaultIfEmpty<int?>(Queryable.Select<HrEvaluacionperiodo, int?>(Queryable.Where<HrEvaluacionperiodo>(criteria, (Expression<Func<HrEvaluacionperiodo, bool>>) (p => p.Companyowner == bean.Companyowner)), (Expression<Func<HrEvaluacionperiodo, int?>>) (p => p.Secuenciaeval)), new int?(0)));
-      return nullable.HasValue ? nullable.GetValueOrDefault() + 1 : 1;
+      int? maximo = Queryable.Max<int?>(Queryable.DefaultIfEmpty<int?>(Queryable.Select<HrEvaluacionperiodo, int?>(Queryable.Where<HrEvaluacionperiodo>(criteria, (Expression<Func<HrEvaluacionperiodo, bool>>) (p => p.Companyowner == bean.Companyowner)), (Expression<Func<HrEvaluacionperiodo, int?>>) (p => p.Secuenciaeval)), new int?(0)));
+      return maximo.HasValue ? maximo.GetValueOrDefault() + 1 : 1;
     }
 
     public HrEvaluacionperiodo coreInsertar(UsuarioActual usuarioActual, HrEvaluacionperiodo bean)
@@ -99,63 +99,63 @@ namespace net.ralbezo.spring.rrhh.dao.impl
             // The query parameter is named "evaluados" although it carries the evaluator id; the
             // name must match the named query.
             parametros.Add(new ParametroPersistenciaGenerico("evaluados", ConstanteUtil.TipoDato.TIPO_NUMERO, (object)evaluador));
-            List<DtoHrEvaluacionperiodo> dtoHrEvaluacionperiodoList1 = new List<DtoHrEvaluacionperiodo>();
+            List<DtoHrEvaluacionperiodo> lista = new List<DtoHrEvaluacionperiodo>();
             // Column order is positional and must match the named query exactly: 17 columns, with
             // integer columns 1 and 16 widened to decimal for the DTO.
             this._reader = this.listarPorQuery("hrevaluacionperiodo.obtenerListaEvaluaciones", parametros);
             while (this._reader.Read())
             {
 
-                DtoHrEvaluacionperiodo dtoHrEvaluacionperiodo1 = new DtoHrEvaluacionperiodo();                
+                DtoHrEvaluacionperiodo dto = new DtoHrEvaluacionperiodo();                
                 if (!this._reader.IsDBNull(0))
-                    dtoHrEvaluacionperiodo1.companyowner = this._reader.GetString(0);
+                    dto.companyowner = this._reader.GetString(0);
                 if (!this._reader.IsDBNull(1))
-                    dtoHrEvaluacionperiodo1.secuenciaeval = new Decimal?((Decimal)this._reader.GetInt32(1));
+                    dto.secuenciaeval = new Decimal?((Decimal)this._reader.GetInt32(1));
                 if (!this._reader.IsDBNull(2))
-                    dtoHrEvaluacionperiodo1.companyNombre = this._reader.GetString(2);
+                    dto.companyNombre = this._reader.GetString(2);
                 if (!this._reader.IsDBNull(3))
-                    dtoHrEvaluacionperiodo1.periodo = this._reader.GetString(3);
+                    dto.periodo = this._reader.GetString(3);
                 if (!this._reader.IsDBNull(4))
-                    dtoHrEvaluacionperiodo1.descripcion = this._reader.GetString(4);
+                    dto.descripcion = this._reader.GetString(4);
                 if (!this._reader.IsDBNull(5))
-                    dtoHrEvaluacionperiodo1.fechainicio = new DateTime?(this._reader.GetDateTime(5));
+                    dto.fechainicio = new DateTime?(this._reader.GetDateTime(5));
                 if (!this._reader.IsDBNull(6))
-                    dtoHrEvaluacionperiodo1.fechafin = new DateTime?(this._reader.GetDateTime(6));
+                    dto.fechafin = new DateTime?(this._reader.GetDateTime(6));
                 if (!this._reader.IsDBNull(7))
-                    dtoHrEvaluacionperiodo1.fechaplaninicio = new DateTime?(this._reader.GetDateTime(7));
+                    dto.fechaplaninicio = new DateTime?(this._reader.GetDateTime(7));
                 if (!this._reader.IsDBNull(8))
-                    dtoHrEvaluacionperiodo1.fechaplanfin = new DateTime?(this._reader.GetDateTime(8));
+                    dto.fechaplanfin = new DateTime?(this._reader.GetDateTime(8));
                 if (!this._reader.IsDBNull(9))
-                    dtoHrEvaluacionperiodo1.fecharealinicio = new DateTime?(this._reader.GetDateTime(9));
+                    dto.fecharealinicio = new DateTime?(this._reader.GetDateTime(9));
                 if (!this._reader.IsDBNull(10))
-                    dtoHrEvaluacionperiodo1.fecharealfin = new DateTime?(this._reader.GetDateTime(10));
+                    dto.fecharealfin = new DateTime?(this._reader.GetDateTime(10));
                 if (!this._reader.IsDBNull(11))
-                    dtoHrEvaluacionperiodo1.ultimousuario = this._reader.GetString(11);
+                    dto.ultimousuario = this._reader.GetString(11);
                 if (!this._reader.IsDBNull(12))
-                    dtoHrEvaluacionperiodo1.ultimafechamodif = new DateTime?(this._reader.GetDateTime(12));
+                    dto.ultimafechamodif = new DateTime?(this._reader.GetDateTime(12));
                 if (!this._reader.IsDBNull(13))
-                    dtoHrEvaluacionperiodo1.estado = this._reader.GetString(13);
+                    dto.estado = this._reader.GetString(13);
                 if (!this._reader.IsDBNull(14))
-                    dtoHrEvaluacionperiodo1.estadoproceso = this._reader.GetString(14);
+                    dto.estadoproceso = this._reader.GetString(14);
                 if (!this._reader.IsDBNull(15))
-                    dtoHrEvaluacionperiodo1.estadonombre = this._reader.GetString(15);
+                    dto.estadonombre = this._reader.GetString(15);
                 if (!this._reader.IsDBNull(16))
-                    dtoHrEvaluacionperiodo1.SecuenciaEvalant = new Decimal?((Decimal)this._reader.GetInt32(16));
+                    dto.SecuenciaEvalant = new Decimal?((Decimal)this._reader.GetInt32(16));
 
-                dtoHrEvaluacionperiodoList1.Add(dtoHrEvaluacionperiodo1);
+                lista.Add(dto);
             }
             
             // The shared _reader field is released before returning; the list is fully
             // materialized first, so callers never see an open reader.
             this.dispose();
-            return dtoHrEvaluacionperiodoList1;
+            return lista;
         }
 
 
         public List<DtoHrEvaluacionperiodo> listarVer(int idPersona)
         {
             List<ParametroPersistenciaGenerico> parametros = new List<ParametroPersistenciaGenerico>();
-            List<DtoHrEvaluacionperiodo> dtoHrEvaluacionperiodoList1 = new List<DtoHrEvaluacionperiodo>();
+            List<DtoHrEvaluacionperiodo> lista = new List<DtoHrEvaluacionperiodo>();
             parametros.Add(new ParametroPersistenciaGenerico("p_id_empleado", ConstanteUtil.TipoDato.TIPO_NUMERO, (object)idPersona));
             // Same positional column layout as listar, but filtered by employee through
             // p_id_empleado.
@@ -163,97 +163,97 @@ namespace net.ralbezo.spring.rrhh.dao.impl
             while (this._reader.Read())
             {
 
-                DtoHrEvaluacionperiodo dtoHrEvaluacionperiodo1 = new DtoHrEvaluacionperiodo();
+                DtoHrEvaluacionperiodo dto = new DtoHrEvaluacionperiodo();
                 if (!this._reader.IsDBNull(0))
-                    dtoHrEvaluacionperiodo1.companyowner = this._reader.GetString(0);
+                    dto.companyowner = this._reader.GetString(0);
                 if (!this._reader.IsDBNull(1))
-                    dtoHrEvaluacionperiodo1.secuenciaeval = new Decimal?((Decimal)this._reader.GetInt32(1));
+                    dto.secuenciaeval = new Decimal?((Decimal)this._reader.GetInt32(1));
                 if (!this._reader.IsDBNull(2))
-                    dtoHrEvaluacionperiodo1.companyNombre = this._reader.GetString(2);
+                    dto.companyNombre = this._reader.GetString(2);
                 if (!this._reader.IsDBNull(3))
-                    dtoHrEvaluacionperiodo1.periodo = this._reader.GetString(3);
+                    dto.periodo = this._reader.GetString(3);
                 if (!this._reader.IsDBNull(4))
-                    dtoHrEvaluacionperiodo1.descripcion = this._reader.GetString(4);
+                    dto.descripcion = this._reader.GetString(4);
                 if (!this._reader.IsDBNull(5))
-                    dtoHrEvaluacionperiodo1.fechainicio = new DateTime?(this._reader.GetDateTime(5));
+                    dto.fechainicio = new DateTime?(this._reader.GetDateTime(5));
                 if (!this._reader.IsDBNull(6))
-                    dtoHrEvaluacionperiodo1.fechafin = new DateTime?(this._reader.GetDateTime(6));
+                    dto.fechafin = new DateTime?(this._reader.GetDateTime(6));
                 if (!this._reader.IsDBNull(7))
-                    dtoHrEvaluacionperiodo1.fechaplaninicio = new DateTime?(this._reader.GetDateTime(7));
+                    dto.fechaplaninicio = new DateTime?(this._reader.GetDateTime(7));
                 if (!this._reader.IsDBNull(8))
-                    dtoHrEvaluacionperiodo1.fechaplanfin = new DateTime?(this._reader.GetDateTime(8));
+                    dto.fechaplanfin = new DateTime?(this._reader.GetDateTime(8));
                 if (!this._reader.IsDBNull(9))
-                    dtoHrEvaluacionperiodo1.fecharealinicio = new DateTime?(this._reader.GetDateTime(9));
+                    dto.fecharealinicio = new DateTime?(this._reader.GetDateTime(9));
                 if (!this._reader.IsDBNull(10))
-                    dtoHrEvaluacionperiodo1.fecharealfin = new DateTime?(this._reader.GetDateTime(10));
+                    dto.fecharealfin = new DateTime?(this._reader.GetDateTime(10));
                 if (!this._reader.IsDBNull(11))
-                    dtoHrEvaluacionperiodo1.ultimousuario = this._reader.GetString(11);
+                    dto.ultimousuario = this._reader.GetString(11);
                 if (!this._reader.IsDBNull(12))
-                    dtoHrEvaluacionperiodo1.ultimafechamodif = new DateTime?(this._reader.GetDateTime(12));
+                    dto.ultimafechamodif = new DateTime?(this._reader.GetDateTime(12));
                 if (!this._reader.IsDBNull(13))
-                    dtoHrEvaluacionperiodo1.estado = this._reader.GetString(13);
+                    dto.estado = this._reader.GetString(13);
                 if (!this._reader.IsDBNull(14))
-                    dtoHrEvaluacionperiodo1.estadoproceso = this._reader.GetString(14);
+                    dto.estadoproceso = this._reader.GetString(14);
                 if (!this._reader.IsDBNull(15))
-                    dtoHrEvaluacionperiodo1.estadonombre = this._reader.GetString(15);
+                    dto.estadonombre = this._reader.GetString(15);
                 if (!this._reader.IsDBNull(16))
-                    dtoHrEvaluacionperiodo1.SecuenciaEvalant = new Decimal?((Decimal)this._reader.GetInt32(16));
+                    dto.SecuenciaEvalant = new Decimal?((Decimal)this._reader.GetInt32(16));
 
-                dtoHrEvaluacionperiodoList1.Add(dtoHrEvaluacionperiodo1);
+                lista.Add(dto);
             }
                 
             this.dispose();
-            return dtoHrEvaluacionperiodoList1;
+            return lista;
         }
 
         public ParametroPaginacionGenerico listarEvaluaciones(ParametroPaginacionGenerico paginacion)
         {
             List<ParametroPersistenciaGenerico> parametros = new List<ParametroPersistenciaGenerico>();
-            List<HrEvaluacionperiodo> hrEvaluacionperiodoList1 = new List<HrEvaluacionperiodo>();
+            List<HrEvaluacionperiodo> lista = new List<HrEvaluacionperiodo>();
             // The total count is taken with the same empty parameter list as the page query, so
             // RegistroEncontrados reflects all periods, not only the current page.
-            int num = this.contar("hrevaluacionperiodo.contarEvaluacionesPaginacion", parametros);
+            int totalRegistros = this.contar("hrevaluacionperiodo.contarEvaluacionesPaginacion", parametros);
             this._reader = this.listarConPaginacion(paginacion, parametros, "hrevaluacionperiodo.listarEvaluacionesPaginacion");
             while (this._reader.Read())
             {
                 
-                HrEvaluacionperiodo hrEvaluacionperiodo1 = new HrEvaluacionperiodo();
+                HrEvaluacionperiodo bean = new HrEvaluacionperiodo();
                 // This query's column order differs from the DTO queries: company name comes last,
                 // at index 9, and index 6 holds Seleccionado.
                 if (!this._reader.IsDBNull(0))
-                    hrEvaluacionperiodo1.Companyowner = this._reader.GetString(0);
+                    bean.Companyowner = this._reader.GetString(0);
                 if (!this._reader.IsDBNull(1))
-                    hrEvaluacionperiodo1.Secuenciaeval = new int?(this._reader.GetInt32(1));
+                    bean.Secuenciaeval = new int?(this._reader.GetInt32(1));
                 if (!this._reader.IsDBNull(2))
-                    hrEvaluacionperiodo1.Periodo = this._reader.GetString(2);
+                    bean.Periodo = this._reader.GetString(2);
                 if (!this._reader.IsDBNull(3))
-                    hrEvaluacionperiodo1.Descripcion = this._reader.GetString(3);
+                    bean.Descripcion = this._reader.GetString(3);
                 if (!this._reader.IsDBNull(4))
-                    hrEvaluacionperiodo1.Fechainicio = new DateTime?(this._reader.GetDateTime(4));
+                    bean.Fechainicio = new DateTime?(this._reader.GetDateTime(4));
                 if (!this._reader.IsDBNull(5))
-                    hrEvaluacionperiodo1.Fechafin = new DateTime?(this._reader.GetDateTime(5));
+                    bean.Fechafin = new DateTime?(this._reader.GetDateTime(5));
                 if (!this._reader.IsDBNull(6))
-                    hrEvaluacionperiodo1.Seleccionado = this._reader.GetString(6);
+                    bean.Seleccionado = this._reader.GetString(6);
                 if (!this._reader.IsDBNull(7))
-                    hrEvaluacionperiodo1.Estado = this._reader.GetString(7);
+                    bean.Estado = this._reader.GetString(7);
                 if (!this._reader.IsDBNull(8))
-                    hrEvaluacionperiodo1.Estadoproceso = this._reader.GetString(8);
+                    bean.Estadoproceso = this._reader.GetString(8);
                 if (!this._reader.IsDBNull(9))
-                    hrEvaluacionperiodo1.CompanyNombre = this._reader.GetString(9);
-                hrEvaluacionperiodoList1.Add(hrEvaluacionperiodo1);
+                    bean.CompanyNombre = this._reader.GetString(9);
+                lista.Add(bean);
             }
             this.dispose();
             // Returns the same paginacion object it received, now carrying the total and the
             // page's rows.
-            paginacion.RegistroEncontrados = new int?(num);
-            paginacion.ListaResultado = (object)hrEvaluacionperiodoList1;
+            paginacion.RegistroEncontrados = new int?(totalRegistros);
+            paginacion.ListaResultado = (object)lista;
             return paginacion;
         }
 
         public List<DtoHrEvaluacionperiodo> listarColores(int tipo, int secuencia, int puesto)
         {
             List<ParametroPersistenciaGenerico> parametros = new List<ParametroPersistenciaGenerico>();
-            List<DtoHrEvaluacionperiodo> evaluacionperiodoList1 = new List<DtoHrEvaluacionperiodo>();
+            List<DtoHrEvaluacionperiodo> lista = new List<DtoHrEvaluacionperiodo>();
             parametros.Add(new ParametroPersistenciaGenerico("par_tipo", ConstanteUtil.TipoDato.TIPO_NUMERO, (object)tipo));
             parametros.Add(new ParametroPersistenciaGenerico("par_secuencia", ConstanteUtil.TipoDato.TIPO_NUMERO, (object)secuencia));
             parametros.Add(new ParametroPersistenciaGenerico("par_puesto", ConstanteUtil.TipoDato.TIPO_NUMERO, (object)puesto));
@@ -283,10 +283,10 @@ namespace net.ralbezo.spring.rrhh.dao.impl
                 if (!this._reader.IsDBNull(8))
                     dtoHrEvaluacionperiodo.Valorinicial = new Decimal?(this._reader.GetDecimal(8));
                 
-                evaluacionperiodoList1.Add(dtoHrEvaluacionperiodo);
+                lista.Add(dtoHrEvaluacionperiodo);
             }
             this.dispose();
-            return evaluacionperiodoList1;
+            return lista;
         }
 
         public List<HrEvaluacionperiodo> listarSeleccionados(string evaluaciones)
@@ -306,24 +306,24 @@ namespace net.ralbezo.spring.rrhh.dao.impl
         /// </summary>
         private int esDiaFeriado(DateTime fecha)
         {
-            string str1;
+            string mes;
             if (fecha.Month.ToString().Length == 1)
-                str1 = "0" + (object)fecha.Month;
+                mes = "0" + (object)fecha.Month;
             else
-                str1 = fecha.Month.ToString();
+                mes = fecha.Month.ToString();
 
-            string str2;
+            string dia;
             if (fecha.Day.ToString().Length == 1)
-                str2 = "0" + (object)fecha.Day;
+                dia = "0" + (object)fecha.Day;
             else
-                str2 = fecha.Day.ToString();
+                dia = fecha.Day.ToString();
 
             // Builds the holiday key as day, month and year with day and month zero-padded to two
             // digits, e.g. 5 March 2024 becomes "05032024". The year is not padded, so the key
             // length depends on it.
-            string str3 = str2 + str1 + (object)fecha.Year;
+            string clave = dia + mes + (object)fecha.Year;
             PrCalendarioferiadosPk id = new PrCalendarioferiadosPk();
-            id.Fechamesdia = str3;
+            id.Fechamesdia = clave;
             PrCalendarioferiadosDaoImpl feriadosDao = this.prCalendarioferiadosDao;
             // Returns 1 when a holiday row exists for the key and 0 otherwise, rather than a bool.
             int obj = feriadosDao.obtenerPorId(id) != null ? 1 : 0;
@@ -349,8 +349,8 @@ namespace net.ralbezo.spring.rrhh.dao.impl
                 // DayOfWeek formatted with "d" yields its numeric value, Sunday = 0 through
                 // Saturday = 6, so 1 to 5 are Monday to Friday. Holidays (esDiaFeriado) are
                 // skipped.
-                int num = Convert.ToInt16(dateTime.DayOfWeek.ToString("d"));
-                if ((num == 1 || num == 2 || num == 3 || num == 4 || num == 5) && esDiaFeriado(dateTime) == 0)
+                int diaSemana = Convert.ToInt16(dateTime.DayOfWeek.ToString("d"));
+                if ((diaSemana == 1 || diaSemana == 2 || diaSemana == 3 || diaSemana == 4 || diaSemana == 5) && esDiaFeriado(dateTime) == 0)
                     ++index;
             }
             evaluacionperiodo.FechaFinCalibracion = new DateTime?(dateTime);
