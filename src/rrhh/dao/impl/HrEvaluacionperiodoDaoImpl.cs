@@ -56,8 +56,8 @@ namespace net.ralbezo.spring.rrhh.dao.impl
     {
       // The sequence is always assigned here, overwriting any Secuenciaeval the caller supplied,
       // and it must be set before registrar since it is part of the key.
-      bean.Secuenciaeval = new int?(this.obtenerSecuencia(bean));
-      bean.Ultimafechamodif = new DateTime?(DateTime.Now);
+      bean.Secuenciaeval = this.obtenerSecuencia(bean);
+      bean.Ultimafechamodif = DateTime.Now;
       // The cast requires the current user to be a UsuarioSeguridad; any other UsuarioActual
       // throws InvalidCastException.
       bean.Ultimousuario = ((UsuarioSeguridad) usuarioActual).UsuarioLogin;
@@ -69,7 +69,7 @@ namespace net.ralbezo.spring.rrhh.dao.impl
     {
       // Only the audit fields are touched; the key fields must already identify an existing row
       // for actualizar.
-      bean.Ultimafechamodif = new DateTime?(DateTime.Now);
+      bean.Ultimafechamodif = DateTime.Now;
       bean.Ultimousuario = ((UsuarioSeguridad) usuarioActual).UsuarioLogin;
       this.actualizar(bean);
       return bean;
@@ -98,7 +98,7 @@ namespace net.ralbezo.spring.rrhh.dao.impl
             List<ParametroPersistenciaGenerico> parametros = new List<ParametroPersistenciaGenerico>();
             // The query parameter is named "evaluados" although it carries the evaluator id; the
             // name must match the named query.
-            parametros.Add(new ParametroPersistenciaGenerico("evaluados", ConstanteUtil.TipoDato.TIPO_NUMERO, (object)evaluador));
+            parametros.Add(new ParametroPersistenciaGenerico("evaluados", ConstanteUtil.TipoDato.TIPO_NUMERO, evaluador));
             List<DtoHrEvaluacionperiodo> lista = new List<DtoHrEvaluacionperiodo>();
             // Column order is positional and must match the named query exactly: 17 columns, with
             // integer columns 1 and 16 widened to decimal for the DTO.
@@ -110,7 +110,7 @@ namespace net.ralbezo.spring.rrhh.dao.impl
                 if (!this._reader.IsDBNull(0))
                     dto.companyowner = this._reader.GetString(0);
                 if (!this._reader.IsDBNull(1))
-                    dto.secuenciaeval = new Decimal?((Decimal)this._reader.GetInt32(1));
+                    dto.secuenciaeval = this._reader.GetInt32(1);
                 if (!this._reader.IsDBNull(2))
                     dto.companyNombre = this._reader.GetString(2);
                 if (!this._reader.IsDBNull(3))
@@ -118,21 +118,21 @@ namespace net.ralbezo.spring.rrhh.dao.impl
                 if (!this._reader.IsDBNull(4))
                     dto.descripcion = this._reader.GetString(4);
                 if (!this._reader.IsDBNull(5))
-                    dto.fechainicio = new DateTime?(this._reader.GetDateTime(5));
+                    dto.fechainicio = this._reader.GetDateTime(5);
                 if (!this._reader.IsDBNull(6))
-                    dto.fechafin = new DateTime?(this._reader.GetDateTime(6));
+                    dto.fechafin = this._reader.GetDateTime(6);
                 if (!this._reader.IsDBNull(7))
-                    dto.fechaplaninicio = new DateTime?(this._reader.GetDateTime(7));
+                    dto.fechaplaninicio = this._reader.GetDateTime(7);
                 if (!this._reader.IsDBNull(8))
-                    dto.fechaplanfin = new DateTime?(this._reader.GetDateTime(8));
+                    dto.fechaplanfin = this._reader.GetDateTime(8);
                 if (!this._reader.IsDBNull(9))
-                    dto.fecharealinicio = new DateTime?(this._reader.GetDateTime(9));
+                    dto.fecharealinicio = this._reader.GetDateTime(9);
                 if (!this._reader.IsDBNull(10))
-                    dto.fecharealfin = new DateTime?(this._reader.GetDateTime(10));
+                    dto.fecharealfin = this._reader.GetDateTime(10);
                 if (!this._reader.IsDBNull(11))
                     dto.ultimousuario = this._reader.GetString(11);
                 if (!this._reader.IsDBNull(12))
-                    dto.ultimafechamodif = new DateTime?(this._reader.GetDateTime(12));
+                    dto.ultimafechamodif = this._reader.GetDateTime(12);
                 if (!this._reader.IsDBNull(13))
                     dto.estado = this._reader.GetString(13);
                 if (!this._reader.IsDBNull(14))
@@ -140,7 +140,7 @@ namespace net.ralbezo.spring.rrhh.dao.impl
                 if (!this._reader.IsDBNull(15))
                     dto.estadonombre = this._reader.GetString(15);
                 if (!this._reader.IsDBNull(16))
-                    dto.SecuenciaEvalant = new Decimal?((Decimal)this._reader.GetInt32(16));
+                    dto.SecuenciaEvalant = this._reader.GetInt32(16);
 
                 lista.Add(dto);
             }
@@ -156,7 +156,7 @@ namespace net.ralbezo.spring.rrhh.dao.impl
         {
             List<ParametroPersistenciaGenerico> parametros = new List<ParametroPersistenciaGenerico>();
             List<DtoHrEvaluacionperiodo> lista = new List<DtoHrEvaluacionperiodo>();
-            parametros.Add(new ParametroPersistenciaGenerico("p_id_empleado", ConstanteUtil.TipoDato.TIPO_NUMERO, (object)idPersona));
+            parametros.Add(new ParametroPersistenciaGenerico("p_id_empleado", ConstanteUtil.TipoDato.TIPO_NUMERO, idPersona));
             // Same positional column layout as listar, but filtered by employee through
             // p_id_empleado.
             this._reader = this.listarPorQuery("hrevaluacionperiodo.obtenerListaVerEvaluaciones", parametros);
@@ -167,7 +167,7 @@ namespace net.ralbezo.spring.rrhh.dao.impl
                 if (!this._reader.IsDBNull(0))
                     dto.companyowner = this._reader.GetString(0);
                 if (!this._reader.IsDBNull(1))
-                    dto.secuenciaeval = new Decimal?((Decimal)this._reader.GetInt32(1));
+                    dto.secuenciaeval = this._reader.GetInt32(1);
                 if (!this._reader.IsDBNull(2))
                     dto.companyNombre = this._reader.GetString(2);
                 if (!this._reader.IsDBNull(3))
@@ -175,21 +175,21 @@ namespace net.ralbezo.spring.rrhh.dao.impl
                 if (!this._reader.IsDBNull(4))
                     dto.descripcion = this._reader.GetString(4);
                 if (!this._reader.IsDBNull(5))
-                    dto.fechainicio = new DateTime?(this._reader.GetDateTime(5));
+                    dto.fechainicio = this._reader.GetDateTime(5);
                 if (!this._reader.IsDBNull(6))
-                    dto.fechafin = new DateTime?(this._reader.GetDateTime(6));
+                    dto.fechafin = this._reader.GetDateTime(6);
                 if (!this._reader.IsDBNull(7))
-                    dto.fechaplaninicio = new DateTime?(this._reader.GetDateTime(7));
+                    dto.fechaplaninicio = this._reader.GetDateTime(7);
                 if (!this._reader.IsDBNull(8))
-                    dto.fechaplanfin = new DateTime?(this._reader.GetDateTime(8));
+                    dto.fechaplanfin = this._reader.GetDateTime(8);
                 if (!this._reader.IsDBNull(9))
-                    dto.fecharealinicio = new DateTime?(this._reader.GetDateTime(9));
+                    dto.fecharealinicio = this._reader.GetDateTime(9);
                 if (!this._reader.IsDBNull(10))
-                    dto.fecharealfin = new DateTime?(this._reader.GetDateTime(10));
+                    dto.fecharealfin = this._reader.GetDateTime(10);
                 if (!this._reader.IsDBNull(11))
                     dto.ultimousuario = this._reader.GetString(11);
                 if (!this._reader.IsDBNull(12))
-                    dto.ultimafechamodif = new DateTime?(this._reader.GetDateTime(12));
+                    dto.ultimafechamodif = this._reader.GetDateTime(12);
                 if (!this._reader.IsDBNull(13))
                     dto.estado = this._reader.GetString(13);
                 if (!this._reader.IsDBNull(14))
@@ -197,7 +197,7 @@ namespace net.ralbezo.spring.rrhh.dao.impl
                 if (!this._reader.IsDBNull(15))
                     dto.estadonombre = this._reader.GetString(15);
                 if (!this._reader.IsDBNull(16))
-                    dto.SecuenciaEvalant = new Decimal?((Decimal)this._reader.GetInt32(16));
+                    dto.SecuenciaEvalant = this._reader.GetInt32(16);
 
                 lista.Add(dto);
             }
@@ -223,15 +223,15 @@ namespace net.ralbezo.spring.rrhh.dao.impl
                 if (!this._reader.IsDBNull(0))
                     bean.Companyowner = this._reader.GetString(0);
                 if (!this._reader.IsDBNull(1))
-                    bean.Secuenciaeval = new int?(this._reader.GetInt32(1));
+                    bean.Secuenciaeval = this._reader.GetInt32(1);
                 if (!this._reader.IsDBNull(2))
                     bean.Periodo = this._reader.GetString(2);
                 if (!this._reader.IsDBNull(3))
                     bean.Descripcion = this._reader.GetString(3);
                 if (!this._reader.IsDBNull(4))
-                    bean.Fechainicio = new DateTime?(this._reader.GetDateTime(4));
+                    bean.Fechainicio = this._reader.GetDateTime(4);
                 if (!this._reader.IsDBNull(5))
-                    bean.Fechafin = new DateTime?(this._reader.GetDateTime(5));
+                    bean.Fechafin = this._reader.GetDateTime(5);
                 if (!this._reader.IsDBNull(6))
                     bean.Seleccionado = this._reader.GetString(6);
                 if (!this._reader.IsDBNull(7))
@@ -245,8 +245,8 @@ namespace net.ralbezo.spring.rrhh.dao.impl
             this.dispose();
             // Returns the same paginacion object it received, now carrying the total and the
             // page's rows.
-            paginacion.RegistroEncontrados = new int?(totalRegistros);
-            paginacion.ListaResultado = (object)lista;
+            paginacion.RegistroEncontrados = totalRegistros;
+            paginacion.ListaResultado = lista;
             return paginacion;
         }
 
@@ -254,9 +254,9 @@ namespace net.ralbezo.spring.rrhh.dao.impl
         {
             List<ParametroPersistenciaGenerico> parametros = new List<ParametroPersistenciaGenerico>();
             List<DtoHrEvaluacionperiodo> lista = new List<DtoHrEvaluacionperiodo>();
-            parametros.Add(new ParametroPersistenciaGenerico("par_tipo", ConstanteUtil.TipoDato.TIPO_NUMERO, (object)tipo));
-            parametros.Add(new ParametroPersistenciaGenerico("par_secuencia", ConstanteUtil.TipoDato.TIPO_NUMERO, (object)secuencia));
-            parametros.Add(new ParametroPersistenciaGenerico("par_puesto", ConstanteUtil.TipoDato.TIPO_NUMERO, (object)puesto));
+            parametros.Add(new ParametroPersistenciaGenerico("par_tipo", ConstanteUtil.TipoDato.TIPO_NUMERO, tipo));
+            parametros.Add(new ParametroPersistenciaGenerico("par_secuencia", ConstanteUtil.TipoDato.TIPO_NUMERO, secuencia));
+            parametros.Add(new ParametroPersistenciaGenerico("par_puesto", ConstanteUtil.TipoDato.TIPO_NUMERO, puesto));
             // Columns 5 and 8 are read as decimals, Valor and Valorinicial, and must be numeric in
             // the query; the rest are integers or text.
             this._reader = this.listarPorQuery("hrevaluacionperiodo.obtenerListaRangoColores", parametros);
@@ -265,23 +265,23 @@ namespace net.ralbezo.spring.rrhh.dao.impl
             {
                 DtoHrEvaluacionperiodo dtoHrEvaluacionperiodo = new DtoHrEvaluacionperiodo();
                 if (!this._reader.IsDBNull(0))
-                    dtoHrEvaluacionperiodo.CodigoPuesto = new int?(this._reader.GetInt32(0));
+                    dtoHrEvaluacionperiodo.CodigoPuesto = this._reader.GetInt32(0);
                 if (!this._reader.IsDBNull(1))
-                    dtoHrEvaluacionperiodo.Tipo = new int?(this._reader.GetInt32(1));
+                    dtoHrEvaluacionperiodo.Tipo = this._reader.GetInt32(1);
                 if (!this._reader.IsDBNull(2))
-                    dtoHrEvaluacionperiodo.secuenciaeval = new Decimal?((Decimal)this._reader.GetInt32(2));
+                    dtoHrEvaluacionperiodo.secuenciaeval = this._reader.GetInt32(2);
                 if (!this._reader.IsDBNull(3))
-                    dtoHrEvaluacionperiodo.SecuenciaTipo = new int?(this._reader.GetInt32(3));
+                    dtoHrEvaluacionperiodo.SecuenciaTipo = this._reader.GetInt32(3);
                 if (!this._reader.IsDBNull(4))
                     dtoHrEvaluacionperiodo.descripcion = this._reader.GetString(4);
                 if (!this._reader.IsDBNull(5))
-                    dtoHrEvaluacionperiodo.Valor = new Decimal?(this._reader.GetDecimal(5));
+                    dtoHrEvaluacionperiodo.Valor = this._reader.GetDecimal(5);
                 if (!this._reader.IsDBNull(6))
                     dtoHrEvaluacionperiodo.Comentarios = this._reader.GetString(6);
                 if (!this._reader.IsDBNull(7))
-                    dtoHrEvaluacionperiodo.color = new int?(this._reader.GetInt32(7));
+                    dtoHrEvaluacionperiodo.color = this._reader.GetInt32(7);
                 if (!this._reader.IsDBNull(8))
-                    dtoHrEvaluacionperiodo.Valorinicial = new Decimal?(this._reader.GetDecimal(8));
+                    dtoHrEvaluacionperiodo.Valorinicial = this._reader.GetDecimal(8);
                 
                 lista.Add(dtoHrEvaluacionperiodo);
             }
@@ -308,20 +308,20 @@ namespace net.ralbezo.spring.rrhh.dao.impl
         {
             string mes;
             if (fecha.Month.ToString().Length == 1)
-                mes = "0" + (object)fecha.Month;
+                mes = "0" + fecha.Month;
             else
                 mes = fecha.Month.ToString();
 
             string dia;
             if (fecha.Day.ToString().Length == 1)
-                dia = "0" + (object)fecha.Day;
+                dia = "0" + fecha.Day;
             else
                 dia = fecha.Day.ToString();
 
             // Builds the holiday key as day, month and year with day and month zero-padded to two
             // digits, e.g. 5 March 2024 becomes "05032024". The year is not padded, so the key
             // length depends on it.
-            string clave = dia + mes + (object)fecha.Year;
+            string clave = dia + mes + fecha.Year;
             PrCalendarioferiadosPk id = new PrCalendarioferiadosPk();
             id.Fechamesdia = clave;
             PrCalendarioferiadosDaoImpl feriadosDao = this.prCalendarioferiadosDao;
@@ -353,7 +353,7 @@ namespace net.ralbezo.spring.rrhh.dao.impl
                 if ((diaSemana == 1 || diaSemana == 2 || diaSemana == 3 || diaSemana == 4 || diaSemana == 5) && esDiaFeriado(dateTime) == 0)
                     ++index;
             }
-            evaluacionperiodo.FechaFinCalibracion = new DateTime?(dateTime);
+            evaluacionperiodo.FechaFinCalibracion = dateTime;
             return evaluacionperiodo;
         }
     }
