@@ -48,7 +48,7 @@ namespace net.ralbezo.spring.rrhh.dao.impl
       // Next sequence is per company: the highest Secuenciaeval for bean.Companyowner plus one.
       // DefaultIfEmpty(0) makes the first period of a company get 1, and null values fall back to
       // 1 too. Two concurrent inserts for the same company can read the same maximum.
-      int? maximo = Queryable.Max<int?>(Queryable.DefaultIfEmpty<int?>(Queryable.Select<HrEvaluacionperiodo, int?>(Queryable.Where<HrEvaluacionperiodo>(criteria, (Expression<Func<HrEvaluacionperiodo, bool>>) (p => p.Companyowner == bean.Companyowner)), (Expression<Func<HrEvaluacionperiodo, int?>>) (p => p.Secuenciaeval)), new int?(0)));
+      int? maximo = criteria.Where(p => p.Companyowner == bean.Companyowner).Select(p => p.Secuenciaeval).DefaultIfEmpty(0).Max();
       return maximo.HasValue ? maximo.GetValueOrDefault() + 1 : 1;
     }
 
@@ -297,7 +297,7 @@ namespace net.ralbezo.spring.rrhh.dao.impl
             IQueryable<HrEvaluacionperiodo> criteria = this.getCriteria();
             // Matches across all companies, since only Secuenciaeval is compared and Companyowner
             // is not filtered.
-            return Enumerable.ToList<HrEvaluacionperiodo>((IEnumerable<HrEvaluacionperiodo>)Queryable.Where<HrEvaluacionperiodo>(criteria, (Expression<Func<HrEvaluacionperiodo, bool>>)(p => Enumerable.Contains<string>((IEnumerable<string>)evaluacion, p.Secuenciaeval.ToString()))));
+            return criteria.Where(p => Enumerable.Contains(evaluacion, p.Secuenciaeval.ToString())).ToList();
         }
 
         /// <summary>
