@@ -324,10 +324,8 @@ namespace net.ralbezo.spring.rrhh.dao.impl
             string clave = dia + mes + fecha.Year;
             PrCalendarioferiadosPk id = new PrCalendarioferiadosPk();
             id.Fechamesdia = clave;
-            PrCalendarioferiadosDaoImpl feriadosDao = this.prCalendarioferiadosDao;
             // Returns 1 when a holiday row exists for the key and 0 otherwise, rather than a bool.
-            int obj = feriadosDao.obtenerPorId(id) != null ? 1 : 0;
-            return obj;
+            return this.prCalendarioferiadosDao.obtenerPorId(id) != null ? 1 : 0;
         }
 
         /// <summary>
