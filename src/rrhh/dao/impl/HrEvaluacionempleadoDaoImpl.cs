@@ -36,7 +36,7 @@ namespace net.ralbezo.spring.rrhh.dao.impl
         /// </summary>
         public HrEvaluacionempleado obtenerPorId(string pCompanyowner, int? pSecuenciaeval, int? pEmpleado, int? pEmpleadoevaluador)
         {
-            return (HrEvaluacionempleado)this.obtenerPorId(new HrEvaluacionempleadoPk(pCompanyowner, pSecuenciaeval, pEmpleado, pEmpleadoevaluador));
+            return this.obtenerPorId(new HrEvaluacionempleadoPk(pCompanyowner, pSecuenciaeval, pEmpleado, pEmpleadoevaluador));
         }
 
         /// <summary>
@@ -45,7 +45,7 @@ namespace net.ralbezo.spring.rrhh.dao.impl
         /// </summary>
         public HrEvaluacionempleado obtenerPorId(HrEvaluacionempleadoPk id)
         {
-            return (HrEvaluacionempleado)this.obtenerPorId(id.obtenerArreglo());
+            return this.obtenerPorId(id.obtenerArreglo());
         }
 
         public HrEvaluacionempleado coreInsertar(UsuarioActual usuarioActual, HrEvaluacionempleado bean)

@@ -37,7 +37,7 @@ public class HrPuestofuncionesDaoImpl : GenericoDaoImpl<HrPuestofunciones>
         while (_reader.Read())
         {
             var funciones = new DtoPuestoFuncion();
-            if (!_reader.IsDBNull(0)) funciones.CodigoFuncion = (int)_reader.GetInt32(0);
+            if (!_reader.IsDBNull(0)) funciones.CodigoFuncion = _reader.GetInt32(0);
             if (!_reader.IsDBNull(1)) funciones.Comentarios = _reader.GetString(1);
             if (!_reader.IsDBNull(2)) funciones.Funcion = _reader.GetString(2);
             if (!_reader.IsDBNull(3)) funciones.FactorParticipacion = _reader.GetDecimal(3);
@@ -58,8 +58,7 @@ public class HrPuestofuncionesDaoImpl : GenericoDaoImpl<HrPuestofunciones>
 
     public HrPuestofunciones obtenerPorId(HrPuestofuncionesPk pk)
     {
-        // Converts the composite key to the array form the base lookup takes, then casts the
-        // result.
-        return (HrPuestofunciones)obtenerPorId(pk.obtenerArreglo());
+        // Converts the composite key to the array form the base lookup takes.
+        return obtenerPorId(pk.obtenerArreglo());
     }
 }
