@@ -200,9 +200,9 @@ namespace net.ralbezo.spring.rrhh.dao.impl
                 if (!_reader.IsDBNull(3))
                     dto.Secuencia               = _reader.GetInt32(3);                
                 // The factor column must come back as an integer; GetInt32 on a non-integer column
-                // throws before the cast to float.
+                // throws before the conversion to float.
                 if (!_reader.IsDBNull(4))
-                    dto.Factor                  = (float)_reader.GetInt32(4);
+                    dto.Factor                  = _reader.GetInt32(4);
                 if (!_reader.IsDBNull(5))
                     dto.Comentario              = _reader.GetString(5);
                 if (!_reader.IsDBNull(6))
@@ -695,7 +695,7 @@ namespace net.ralbezo.spring.rrhh.dao.impl
                     dto.Documento = _reader.GetString(11);
                 // Suspension days are read as an integer and stored as a nullable decimal.
                 if (!_reader.IsDBNull(12))
-                    dto.DiasSuspension = (decimal?)_reader.GetInt32(12);
+                    dto.DiasSuspension = _reader.GetInt32(12);
                 if (!_reader.IsDBNull(13))
                     dto.FechaInicio = _reader.GetDateTime(13);
                 if (!_reader.IsDBNull(14))
