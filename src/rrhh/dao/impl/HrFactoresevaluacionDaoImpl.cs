@@ -138,40 +138,40 @@ namespace net.ralbezo.spring.rrhh.dao.impl
 
             for (int i = 0; i < rpta.Count; i++)
             {
-                List<ParametroPersistenciaGenerico> listaParams3 = new List<ParametroPersistenciaGenerico>();
-                listaParams3.Add(new ParametroPersistenciaGenerico("p_factor", ConstanteUtil.TipoDato.INT, rpta[i].Factor));
-                listaParams3.Add(new ParametroPersistenciaGenerico("p_conducta", ConstanteUtil.TipoDato.INT, rpta[i].Conducta));
+                List<ParametroPersistenciaGenerico> listaParamsConducta = new List<ParametroPersistenciaGenerico>();
+                listaParamsConducta.Add(new ParametroPersistenciaGenerico("p_factor", ConstanteUtil.TipoDato.INT, rpta[i].Factor));
+                listaParamsConducta.Add(new ParametroPersistenciaGenerico("p_conducta", ConstanteUtil.TipoDato.INT, rpta[i].Conducta));
 
-                _reader = this.listarPorQuery("hrfactoresevaluacion.obtenerFactoresCompetenciaPorConducta", listaParams3);
+                _reader = this.listarPorQuery("hrfactoresevaluacion.obtenerFactoresCompetenciaPorConducta", listaParamsConducta);
                 // Every option list starts with a "--Seleccione--" entry that has no Id, so real
                 // options begin at index 1.
                 rpta[i].listaRangoCalificacion = new List<DtoTabla>();
-                DtoTabla obj2 = new DtoTabla();
-                obj2.Label = "--Seleccione--";
-                rpta[i].listaRangoCalificacion.Add(obj2);
+                DtoTabla seleccione = new DtoTabla();
+                seleccione.Label = "--Seleccione--";
+                rpta[i].listaRangoCalificacion.Add(seleccione);
                 while (_reader.Read())
                 {
-                    DtoTabla obj3 = new DtoTabla();
+                    DtoTabla rango = new DtoTabla();
                     if (!_reader.IsDBNull(0))
                     {
                         // Column 0 fills both Id and Value, so bindings that key on either one see
                         // the same number.
-                        obj3.Id = _reader.GetInt32(0);
-                        obj3.Value = _reader.GetInt32(0);
+                        rango.Id = _reader.GetInt32(0);
+                        rango.Value = _reader.GetInt32(0);
                     }
                     if (!_reader.IsDBNull(1))
                     {
-                        obj3.Nombre = _reader.GetString(1);
+                        rango.Nombre = _reader.GetString(1);
                     }
                     if (!_reader.IsDBNull(2))
                     {
-                        obj3.Descripcion = _reader.GetString(2);
+                        rango.Descripcion = _reader.GetString(2);
                     }
                     if (!_reader.IsDBNull(5))
                     {
-                        obj3.Label = _reader.GetString(5);
+                        rango.Label = _reader.GetString(5);
                     }
-                    rpta[i].listaRangoCalificacion.Add(obj3);
+                    rpta[i].listaRangoCalificacion.Add(rango);
                 }
                 // Released inside the loop so the next iteration can open a new reader on _reader.
                 this.dispose();
@@ -347,30 +347,30 @@ namespace net.ralbezo.spring.rrhh.dao.impl
                 _reader = this.listarPorQuery("hrfactoresevaluacion.obtenerFactoresCompetencia", listaParams);
                 while (_reader.Read())
                 {
-                    DtoTabla obj2 = new DtoTabla();
+                    DtoTabla rango = new DtoTabla();
                     if (!_reader.IsDBNull(0))
                     {
-                        obj2.Id = _reader.GetInt32(0);
+                        rango.Id = _reader.GetInt32(0);
 
                     }
                     if (!_reader.IsDBNull(1))
                     {
-                        obj2.Nombre = _reader.GetString(1);
+                        rango.Nombre = _reader.GetString(1);
                     }
                     if (!_reader.IsDBNull(2))
                     {
-                        obj2.Descripcion = _reader.GetString(2);
+                        rango.Descripcion = _reader.GetString(2);
                     }
                     if (!_reader.IsDBNull(3))
                     {
-                        obj2.valorNumerico = _reader.GetDecimal(3);
+                        rango.valorNumerico = _reader.GetDecimal(3);
                     }
                     if (!_reader.IsDBNull(4))
                     {
-                        obj2.valorReal = _reader.GetDecimal(4);
+                        rango.valorReal = _reader.GetDecimal(4);
                     }
                     
-                    list.Add(obj2);
+                    list.Add(rango);
                 }
                 this.dispose();
                 obj.listaRangoCalificacion = list;
@@ -393,30 +393,30 @@ namespace net.ralbezo.spring.rrhh.dao.impl
             _reader = this.listarPorQuery("hrfactoresevaluacion.obtenerFactoresCompetencia", listaParams);
             while (_reader.Read())
             {
-                DtoTabla obj2 = new DtoTabla();
+                DtoTabla rango = new DtoTabla();
                 if (!_reader.IsDBNull(0))
                 {
-                    obj2.Id = _reader.GetInt32(0);
+                    rango.Id = _reader.GetInt32(0);
 
                 }
                 if (!_reader.IsDBNull(1))
                 {
-                    obj2.Nombre = _reader.GetString(1);
+                    rango.Nombre = _reader.GetString(1);
                 }
                 if (!_reader.IsDBNull(2))
                 {
-                    obj2.Descripcion = _reader.GetString(2);
+                    rango.Descripcion = _reader.GetString(2);
                 }
                 if (!_reader.IsDBNull(3))
                 {
-                    obj2.valorNumerico = _reader.GetDecimal(3);
+                    rango.valorNumerico = _reader.GetDecimal(3);
                 }
                 if (!_reader.IsDBNull(4))
                 {
-                    obj2.valorReal = _reader.GetDecimal(4);
+                    rango.valorReal = _reader.GetDecimal(4);
                 }
                 
-                list.Add(obj2);
+                list.Add(rango);
             }
             this.dispose();
             return list;
@@ -644,39 +644,39 @@ namespace net.ralbezo.spring.rrhh.dao.impl
             _reader = this.listarPorQuery("hrfactoresevaluacion.obtenerFactoresCompetenciaCabecera", listaParams);
             // Created once outside the loop, so every row writes into the same object and later
             // rows overwrite earlier ones.
-            DtoTabla obj2 = new DtoTabla();
+            DtoTabla cabecera = new DtoTabla();
             while (_reader.Read())
             {
                 if (!_reader.IsDBNull(0))
                 {
-                    obj2.Factor = _reader.GetInt32(0);
+                    cabecera.Factor = _reader.GetInt32(0);
 
                 }
                 if (!_reader.IsDBNull(1))
                 {
-                    obj2.Descripcion = _reader.GetString(1);
+                    cabecera.Descripcion = _reader.GetString(1);
                 }
                 if (!_reader.IsDBNull(2))
                 {
-                    obj2.Explicacion = _reader.GetString(2);
+                    cabecera.Explicacion = _reader.GetString(2);
                 }
                 if (!_reader.IsDBNull(3))
                 {
-                    obj2.Tipo = _reader.GetString(3);
+                    cabecera.Tipo = _reader.GetString(3);
                 }
                 if (!_reader.IsDBNull(4))
                 {
-                    obj2.FlagCalificacion = _reader.GetString(4);
+                    cabecera.FlagCalificacion = _reader.GetString(4);
                 }
                 if (!_reader.IsDBNull(5))
                 {
-                    obj2.Porcentaje = _reader.GetDecimal(5);
+                    cabecera.Porcentaje = _reader.GetDecimal(5);
                 }
                 
-                list.Add(obj2);
+                list.Add(cabecera);
             }
             this.dispose();
-            return obj2;
+            return cabecera;
         }
 
         /// <summary>
@@ -692,33 +692,33 @@ namespace net.ralbezo.spring.rrhh.dao.impl
             _reader = this.listarPorQuery("hrfactoresevaluacion.obtenerFactoresCompetenciaPorConducta", listaParams);
             while (_reader.Read())
             {
-                DtoTabla obj2 = new DtoTabla();
+                DtoTabla rango = new DtoTabla();
                 if (!_reader.IsDBNull(0))
                 {
-                    obj2.Id = _reader.GetInt32(0);
+                    rango.Id = _reader.GetInt32(0);
 
                 }
                 if (!_reader.IsDBNull(1))
                 {
-                    obj2.Nombre = _reader.GetString(1);
+                    rango.Nombre = _reader.GetString(1);
                 }
                 if (!_reader.IsDBNull(2))
                 {
-                    obj2.Descripcion = _reader.GetString(2);
+                    rango.Descripcion = _reader.GetString(2);
                 }
                 if (!_reader.IsDBNull(3))
                 {
-                    obj2.valorNumerico = _reader.GetDecimal(3);
+                    rango.valorNumerico = _reader.GetDecimal(3);
                 }
                 if (!_reader.IsDBNull(4))
                 {
-                    obj2.valorReal = _reader.GetDecimal(4);
+                    rango.valorReal = _reader.GetDecimal(4);
                 }
                 if (!_reader.IsDBNull(5))
                 {
-                    obj2.Label = _reader.GetString(5);
+                    rango.Label = _reader.GetString(5);
                 }
-                list.Add(obj2);
+                list.Add(rango);
             }
             this.dispose();
             return list;
@@ -739,21 +739,21 @@ namespace net.ralbezo.spring.rrhh.dao.impl
             _reader = this.listarPorQuery("hrfactoresevaluacion.obtenerNombreCalificacion", listaParams);
             while (_reader.Read())
             {
-                DtoTabla obj2 = new DtoTabla();
+                DtoTabla rango = new DtoTabla();
 
                 if (!_reader.IsDBNull(0))
                 {
-                    obj2.Nombre = _reader.GetString(0);
+                    rango.Nombre = _reader.GetString(0);
                 }
                 if (!_reader.IsDBNull(1))
                 {
-                    obj2.valorNumerico = _reader.GetDecimal(1);
+                    rango.valorNumerico = _reader.GetDecimal(1);
                 }
                 if (!_reader.IsDBNull(2))
                 {
-                    obj2.valorReal = _reader.GetDecimal(2);
+                    rango.valorReal = _reader.GetDecimal(2);
                 }
-                list.Add(obj2);
+                list.Add(rango);
             }
             this.dispose();
 
@@ -829,21 +829,21 @@ namespace net.ralbezo.spring.rrhh.dao.impl
             _reader = this.listarPorQuery("hrfactoresevaluacion.obtenerNombreCalificacionCompetencia", listaParams);
             while (_reader.Read())
             {
-                DtoTabla obj2 = new DtoTabla();
+                DtoTabla rango = new DtoTabla();
 
                 if (!_reader.IsDBNull(0))
                 {
-                    obj2.Nombre = _reader.GetString(0);
+                    rango.Nombre = _reader.GetString(0);
                 }
                 if (!_reader.IsDBNull(1))
                 {
-                    obj2.valorNumerico = _reader.GetDecimal(1);
+                    rango.valorNumerico = _reader.GetDecimal(1);
                 }
                 if (!_reader.IsDBNull(2))
                 {
-                    obj2.valorReal = _reader.GetDecimal(2);
+                    rango.valorReal = _reader.GetDecimal(2);
                 }
-                list.Add(obj2);
+                list.Add(rango);
             }
             this.dispose();
 
