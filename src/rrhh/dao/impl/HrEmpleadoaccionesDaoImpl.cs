@@ -40,17 +40,17 @@ namespace net.ralbezo.spring.rrhh.dao.impl
         /// </summary>
         private int obtenerSecuencia(HrEmpleadoacciones bean)
         {
-            IQueryable<HrEmpleadoacciones> v = getCriteria();
-            v = v.Where(p => p.Companyowner == bean.Companyowner);
-            v = v.Where(p => p.Secuenciaeval == bean.Secuenciaeval);
-            v = v.Where(p => p.Empleado == bean.Empleado);
-            v = v.Where(p => p.Empleadoevaluador == bean.Empleadoevaluador);
+            IQueryable<HrEmpleadoacciones> criteria = getCriteria();
+            criteria = criteria.Where(p => p.Companyowner == bean.Companyowner);
+            criteria = criteria.Where(p => p.Secuenciaeval == bean.Secuenciaeval);
+            criteria = criteria.Where(p => p.Empleado == bean.Empleado);
+            criteria = criteria.Where(p => p.Empleadoevaluador == bean.Empleadoevaluador);
             // DefaultIfEmpty(0) turns an empty group into 0, so its first record gets 1; a null
             // maximum also yields 1.
-            int? v2 = v.Select(p => p.Secuencia).DefaultIfEmpty(0).Max();
-            if (v2 != null)
+            int? maximo = criteria.Select(p => p.Secuencia).DefaultIfEmpty(0).Max();
+            if (maximo != null)
             {
-                return v2.Value + 1;
+                return maximo.Value + 1;
             }
             return 1;
         }
@@ -74,10 +74,10 @@ namespace net.ralbezo.spring.rrhh.dao.impl
         public void coreEliminar(HrEmpleadoaccionesPk id)
         {
             // A key with no stored record is ignored instead of raising an error.
-            HrEmpleadoacciones v = obtenerPorId(id);
-            if (v != null)
+            HrEmpleadoacciones bean = obtenerPorId(id);
+            if (bean != null)
             {
-                eliminar(v);
+                eliminar(bean);
             }
         }
     }

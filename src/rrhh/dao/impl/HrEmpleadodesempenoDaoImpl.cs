@@ -40,17 +40,17 @@ namespace net.ralbezo.spring.rrhh.dao.impl
         /// </summary>
         private int obtenerSecuencia(HrEmpleadodesempeno bean)
         {
-            IQueryable<HrEmpleadodesempeno> v = getCriteria();
-            v = v.Where(p => p.Companyowner == bean.Companyowner);
-            v = v.Where(p => p.Secuenciaeval == bean.Secuenciaeval);
-            v = v.Where(p => p.Empleado == bean.Empleado);
-            v = v.Where(p => p.Empleadoevaluador == bean.Empleadoevaluador);
+            IQueryable<HrEmpleadodesempeno> criteria = getCriteria();
+            criteria = criteria.Where(p => p.Companyowner == bean.Companyowner);
+            criteria = criteria.Where(p => p.Secuenciaeval == bean.Secuenciaeval);
+            criteria = criteria.Where(p => p.Empleado == bean.Empleado);
+            criteria = criteria.Where(p => p.Empleadoevaluador == bean.Empleadoevaluador);
             // An empty group yields 0 through DefaultIfEmpty(0), so numbering starts at 1; a null
             // maximum also falls back to 1.
-            int? v2 = v.Select(p => p.Secuencia).DefaultIfEmpty(0).Max();
-            if (v2 != null)
+            int? maximo = criteria.Select(p => p.Secuencia).DefaultIfEmpty(0).Max();
+            if (maximo != null)
             {
-                return v2.Value + 1;
+                return maximo.Value + 1;
             }
             return 1;
         }
@@ -74,10 +74,10 @@ namespace net.ralbezo.spring.rrhh.dao.impl
         public void coreEliminar(HrEmpleadodesempenoPk id)
         {
             // Deleting a key that matches nothing does nothing and throws nothing.
-            HrEmpleadodesempeno v = obtenerPorId(id);
-            if (v != null)
+            HrEmpleadodesempeno bean = obtenerPorId(id);
+            if (bean != null)
             {
-                eliminar(v);
+                eliminar(bean);
             }
         }
     }

@@ -40,17 +40,17 @@ namespace net.ralbezo.spring.rrhh.dao.impl
         /// </summary>
         private int obtenerSecuencia(HrEmpleadofuncion bean)
         {
-            IQueryable<HrEmpleadofuncion> v = getCriteria();
-            v = v.Where(p => p.Companyowner == bean.Companyowner);
-            v = v.Where(p => p.Secuenciaeval == bean.Secuenciaeval);
-            v = v.Where(p => p.Empleado == bean.Empleado);
-            v = v.Where(p => p.Empleadoevaluador == bean.Empleadoevaluador);
+            IQueryable<HrEmpleadofuncion> criteria = getCriteria();
+            criteria = criteria.Where(p => p.Companyowner == bean.Companyowner);
+            criteria = criteria.Where(p => p.Secuenciaeval == bean.Secuenciaeval);
+            criteria = criteria.Where(p => p.Empleado == bean.Empleado);
+            criteria = criteria.Where(p => p.Empleadoevaluador == bean.Empleadoevaluador);
             // DefaultIfEmpty(0) makes an empty group return 0, so its first record is numbered 1;
             // a null maximum also gives 1.
-            int? v2 = v.Select(p => p.Secuencia).DefaultIfEmpty(0).Max();
-            if (v2 != null)
+            int? maximo = criteria.Select(p => p.Secuencia).DefaultIfEmpty(0).Max();
+            if (maximo != null)
             {
-                return v2.Value + 1;
+                return maximo.Value + 1;
             }
             return 1;
         }
@@ -74,10 +74,10 @@ namespace net.ralbezo.spring.rrhh.dao.impl
         public void coreEliminar(HrEmpleadofuncionPk id)
         {
             // No error when the key has no record; the call simply does nothing.
-            HrEmpleadofuncion v = obtenerPorId(id);
-            if (v != null)
+            HrEmpleadofuncion bean = obtenerPorId(id);
+            if (bean != null)
             {
-                eliminar(v);
+                eliminar(bean);
             }
         }
     }

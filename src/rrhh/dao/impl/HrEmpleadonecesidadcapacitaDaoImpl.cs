@@ -41,17 +41,17 @@ namespace net.ralbezo.spring.rrhh.dao.impl
         /// </summary>
         private int obtenerSecuencia(HrEmpleadonecesidadcapacita bean)
         {
-            IQueryable<HrEmpleadonecesidadcapacita> v = getCriteria();
-            v = v.Where(p => p.Companyowner == bean.Companyowner);
-            v = v.Where(p => p.Secuenciaeval == bean.Secuenciaeval);
-            v = v.Where(p => p.Empleado == bean.Empleado);
-            v = v.Where(p => p.Empleadoevaluador == bean.Empleadoevaluador);
+            IQueryable<HrEmpleadonecesidadcapacita> criteria = getCriteria();
+            criteria = criteria.Where(p => p.Companyowner == bean.Companyowner);
+            criteria = criteria.Where(p => p.Secuenciaeval == bean.Secuenciaeval);
+            criteria = criteria.Where(p => p.Empleado == bean.Empleado);
+            criteria = criteria.Where(p => p.Empleadoevaluador == bean.Empleadoevaluador);
             // DefaultIfEmpty(0) gives 0 for an empty group, so the first training need is numbered
             // 1; a null maximum likewise gives 1.
-            int? v2 = v.Select(p => p.Secuencia).DefaultIfEmpty(0).Max();
-            if (v2 != null)
+            int? maximo = criteria.Select(p => p.Secuencia).DefaultIfEmpty(0).Max();
+            if (maximo != null)
             {
-                return v2.Value + 1;
+                return maximo.Value + 1;
             }
             return 1;
         }
@@ -75,10 +75,10 @@ namespace net.ralbezo.spring.rrhh.dao.impl
         public void coreEliminar(HrEmpleadonecesidadcapacitaPk id)
         {
             // Nothing happens, and no exception is thrown, when the key matches no record.
-            HrEmpleadonecesidadcapacita v = obtenerPorId(id);
-            if (v != null)
+            HrEmpleadonecesidadcapacita bean = obtenerPorId(id);
+            if (bean != null)
             {
-                eliminar(v);
+                eliminar(bean);
             }
         }
     }
