@@ -74,15 +74,15 @@ namespace net.ralbezo.spring.rrhh.dao.impl
         /// </summary>
         public string generarCodigo(string unidadNegocioAsignadaCodigo)
         {
-            List<ParametroPersistenciaGenerico> listParTo = new List<ParametroPersistenciaGenerico>();
-            listParTo.Add(new ParametroPersistenciaGenerico("unidad", ConstanteUtil.TipoDato.STRING, unidadNegocioAsignadaCodigo));
+            List<ParametroPersistenciaGenerico> parametros = new List<ParametroPersistenciaGenerico>();
+            parametros.Add(new ParametroPersistenciaGenerico("unidad", ConstanteUtil.TipoDato.STRING, unidadNegocioAsignadaCodigo));
 
-            int? correlativo = contar("hrcapacitacion.generarCodigo", listParTo);
+            int? correlativo = contar("hrcapacitacion.generarCodigo", parametros);
 
             // A null count converts to an empty string, so the code becomes the unit followed by
             // "000000".
-            string function = Convert.ToString(correlativo);
-            return unidadNegocioAsignadaCodigo + function.PadLeft(6, '0');
+            string correlativoTexto = Convert.ToString(correlativo);
+            return unidadNegocioAsignadaCodigo + correlativoTexto.PadLeft(6, '0');
         }
 
         /// <summary>
@@ -135,21 +135,21 @@ namespace net.ralbezo.spring.rrhh.dao.impl
 
             // Sum over nullable doubles skips null rows and yields 0 for an empty list, so an
             // empty list returns 0 rather than null.
-            double? costototal1 = lista.Sum(pet => pet.Costototal);
+            double? sumaCostoTotal = lista.Sum(x => x.Costototal);
             // Converting double to decimal may lose precision or throw on values outside decimal
             // range.
-            decimal? costoPlanes1 = (decimal?)(costototal1);
+            decimal? costoTotal = (decimal?)(sumaCostoTotal);
 
-            double? costototal2 = lista.Sum(pet => pet.CostoTotalEstimadoLocal);
-            decimal? costoPlanes2 = (decimal?)(costototal2);
+            double? sumaCostoEstimadoLocal = lista.Sum(x => x.CostoTotalEstimadoLocal);
+            decimal? costoEstimadoLocal = (decimal?)(sumaCostoEstimadoLocal);
 
-            if (costoPlanes1 == null || costoPlanes2 == null)
+            if (costoTotal == null || costoEstimadoLocal == null)
             {
                 return null;
             }
             else
             {
-                return costoPlanes1 + costoPlanes2;
+                return costoTotal + costoEstimadoLocal;
             }
 
         }
