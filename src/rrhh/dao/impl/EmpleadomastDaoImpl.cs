@@ -714,14 +714,14 @@ namespace net.ralbezo.spring.rrhh.dao.impl
             var criteria = getCriteria();
             criteria = criteria.Where(p => p.Empleado == idEmpleado);
 
-            List<Empleadomast> lstPreMetasAsignadas = criteria.ToList();
+            List<Empleadomast> lista = criteria.ToList();
 
             // A result is returned only when exactly one record matches. If employee 100 exists in
             // two companies, the count is 2 and the method returns null, the same as when nothing
             // is found.
-            if (lstPreMetasAsignadas.Count == 1)
+            if (lista.Count == 1)
             {
-                return lstPreMetasAsignadas[0];
+                return lista[0];
             }
             return null;
         }

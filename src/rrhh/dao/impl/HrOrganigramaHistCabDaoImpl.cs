@@ -57,8 +57,8 @@ namespace net.ralbezo.spring.rrhh.dao.impl {
 			HrOrganigramaHistCab  result = new HrOrganigramaHistCab ();
 			var consulta = getCriteria();
 
-			var polComprobante = consulta.Select(p=>p.Secuencia).Where(p => p != null).DefaultIfEmpty(0).Max();
-			result.Secuencia = polComprobante;
+			var maximaSecuencia = consulta.Select(p=>p.Secuencia).Where(p => p != null).DefaultIfEmpty(0).Max();
+			result.Secuencia = maximaSecuencia;
 
 			return result;
 		}
