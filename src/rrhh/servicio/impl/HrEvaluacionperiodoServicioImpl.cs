@@ -66,9 +66,8 @@ namespace net.ralbezo.spring.rrhh.servicio.impl
 
         public HrEvaluacionperiodo obtenerPorId(HrEvaluacionperiodoPk pk)
         {
-            // The key is flattened to an array for the generic lookup, and the result is cast back
-            // to the entity type.
-            return (HrEvaluacionperiodo)hrEvaluacionperiodoDao.obtenerPorId(pk.obtenerArreglo());
+            // The key is flattened to an array for the generic lookup.
+            return hrEvaluacionperiodoDao.obtenerPorId(pk.obtenerArreglo());
         }
     }
 }
