@@ -812,8 +812,7 @@ namespace net.ralbezo.spring.rrhh.servicio.impl
                 }
             }
 
-            HrEvaluacionempleadoPk hrEvaluacionEmpleadoPk;
-            hrEvaluacionEmpleadoPk = new HrEvaluacionempleadoPk();
+            HrEvaluacionempleadoPk hrEvaluacionEmpleadoPk = new HrEvaluacionempleadoPk();
             hrEvaluacionEmpleadoPk.Companyowner = evaluacion.Cabecera.EvaluacionCompania;
             hrEvaluacionEmpleadoPk.Secuenciaeval = evaluacion.Cabecera.SecuenciaEval;
             hrEvaluacionEmpleadoPk.Empleado = evaluacion.Cabecera.EvaluadoId;
