@@ -720,8 +720,8 @@ namespace net.ralbezo.spring.rrhh.servicio.impl
                                 hrEmpleadocapacitacionDao.eliminar(hrEmpleadocapacitacion);
                             }
 
-                            int NecesidadCapa = hrEmpleadocapacitacionDao.cantidadEmpleadosCapacitacion(evaluacion.Cabecera.EvaluacionCompania, hrCapacitacion.Capacitacion);
-                            if (NecesidadCapa == 0)
+                            int cantidadEmpleados = hrEmpleadocapacitacionDao.cantidadEmpleadosCapacitacion(evaluacion.Cabecera.EvaluacionCompania, hrCapacitacion.Capacitacion);
+                            if (cantidadEmpleados == 0)
                             {
                                 hrCapacitacionDao.eliminar(hrCapacitacion);
                             }
@@ -835,7 +835,7 @@ namespace net.ralbezo.spring.rrhh.servicio.impl
                     if (hrCompetencia[i].TotalComportamiento != null)
                     {
                         Single Calxpeso = Convert.ToSingle(hrCompetencia[i].TotalComportamiento) / Convert.ToSingle(hrCompetencia[i].TotalValores);
-                        Totalresultados = Totalresultados + Convert.ToSingle(Calxpeso);
+                        Totalresultados = Totalresultados + Calxpeso;
                     }
                 }
 
