@@ -720,8 +720,8 @@ namespace net.ralbezo.spring.rrhh.servicio.impl
                                 hrEmpleadocapacitacionDao.eliminar(hrEmpleadocapacitacion);
                             }
 
-                            int NecesidadCapa = hrEmpleadocapacitacionDao.cantidadEmpleadosCapacitacion(evaluacion.Cabecera.EvaluacionCompania, hrCapacitacion.Capacitacion);
-                            if (NecesidadCapa == 0)
+                            int cantidadEmpleados = hrEmpleadocapacitacionDao.cantidadEmpleadosCapacitacion(evaluacion.Cabecera.EvaluacionCompania, hrCapacitacion.Capacitacion);
+                            if (cantidadEmpleados == 0)
                             {
                                 hrCapacitacionDao.eliminar(hrCapacitacion);
                             }
@@ -812,8 +812,7 @@ namespace net.ralbezo.spring.rrhh.servicio.impl
                 }
             }
 
-            HrEvaluacionempleadoPk hrEvaluacionEmpleadoPk;
-            hrEvaluacionEmpleadoPk = new HrEvaluacionempleadoPk();
+            HrEvaluacionempleadoPk hrEvaluacionEmpleadoPk = new HrEvaluacionempleadoPk();
             hrEvaluacionEmpleadoPk.Companyowner = evaluacion.Cabecera.EvaluacionCompania;
             hrEvaluacionEmpleadoPk.Secuenciaeval = evaluacion.Cabecera.SecuenciaEval;
             hrEvaluacionEmpleadoPk.Empleado = evaluacion.Cabecera.EvaluadoId;
@@ -836,7 +835,7 @@ namespace net.ralbezo.spring.rrhh.servicio.impl
                     if (hrCompetencia[i].TotalComportamiento != null)
                     {
                         Single Calxpeso = Convert.ToSingle(hrCompetencia[i].TotalComportamiento) / Convert.ToSingle(hrCompetencia[i].TotalValores);
-                        Totalresultados = Totalresultados + Convert.ToSingle(Calxpeso);
+                        Totalresultados = Totalresultados + Calxpeso;
                     }
                 }
 
