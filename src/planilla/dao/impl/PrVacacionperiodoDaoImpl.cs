@@ -98,7 +98,7 @@ namespace net.ralbezo.spring.planilla.dao.impl
 
                 if (!(_reader.IsDBNull(1)))
                 {
-                    obj.Numeroperiodo = new Nullable<int>(_reader.GetInt32(1));
+                    obj.Numeroperiodo = _reader.GetInt32(1);
                 }
 
                 if (!(_reader.IsDBNull(2)))
@@ -111,22 +111,22 @@ namespace net.ralbezo.spring.planilla.dao.impl
                     // The getters must match the query's column types: columns 3, 4 and 6 are read
                     // as float and column 5 as double. Changing a column's type in the query needs
                     // a matching change here.
-                    obj.Derecho = new Nullable<decimal>((decimal)_reader.GetFloat(3));
+                    obj.Derecho = (decimal)_reader.GetFloat(3);
                 }
 
                 if (!(_reader.IsDBNull(4)))
                 {
-                    obj.Pendienteperiodoanterior = new Nullable<decimal>((decimal)_reader.GetFloat(4));
+                    obj.Pendienteperiodoanterior = (decimal)_reader.GetFloat(4);
                 }
 
                 if (!(_reader.IsDBNull(5)))
                 {
-                    obj.Diasgozados = new Nullable<decimal>((decimal)_reader.GetDouble(5));
+                    obj.Diasgozados = (decimal)_reader.GetDouble(5);
                 }
 
                 if (!(_reader.IsDBNull(6)))
                 {
-                    obj.Pendientes = new Nullable<decimal>((decimal)_reader.GetFloat(6));
+                    obj.Pendientes = (decimal)_reader.GetFloat(6);
                 }
 
 
@@ -134,7 +134,7 @@ namespace net.ralbezo.spring.planilla.dao.impl
             }
             // The reader must be released before the count and the list are returned.
             dispose();
-            paginacion.RegistroEncontrados = new Nullable<int>(contadorRegistro);
+            paginacion.RegistroEncontrados = contadorRegistro;
             // This ordering applies only to the rows of the current page, newest period first. It
             // does not change which rows the page holds.
             lista = lista.OrderByDescending(o => o.Numeroperiodo).ToList();
@@ -253,7 +253,7 @@ namespace net.ralbezo.spring.planilla.dao.impl
                 }
                 if (!(_reader.IsDBNull(2)))
                 {
-                    obj.PersonaId = new Nullable<int>(_reader.GetInt32(2));
+                    obj.PersonaId = _reader.GetInt32(2);
                 }
                 if (!(_reader.IsDBNull(3)))
                 {
@@ -269,11 +269,11 @@ namespace net.ralbezo.spring.planilla.dao.impl
                 }
                 if (!(_reader.IsDBNull(6)))
                 {
-                    obj.FechaIngreso = new Nullable<DateTime>(_reader.GetDateTime(6));
+                    obj.FechaIngreso = _reader.GetDateTime(6);
                 }
                 if (!(_reader.IsDBNull(7)))
                 {
-                    obj.FechaNacimiento = new Nullable<DateTime>(_reader.GetDateTime(7));
+                    obj.FechaNacimiento = _reader.GetDateTime(7);
                 }
                 if (!(_reader.IsDBNull(8)))
                 {
@@ -341,7 +341,7 @@ namespace net.ralbezo.spring.planilla.dao.impl
                 }
                 if (!(_reader.IsDBNull(24)))
                 {
-                    obj.PuestoEmpresaCodigo = new Nullable<int>(_reader.GetInt32(24));
+                    obj.PuestoEmpresaCodigo = _reader.GetInt32(24);
                 }
                 if (!(_reader.IsDBNull(25)))
                 {
@@ -356,11 +356,11 @@ namespace net.ralbezo.spring.planilla.dao.impl
                 }
                 if (!(_reader.IsDBNull(28)))
                 {
-                    obj.FechaInicioContrato = new Nullable<DateTime>(_reader.GetDateTime(28));
+                    obj.FechaInicioContrato = _reader.GetDateTime(28);
                 }
                 if (!(_reader.IsDBNull(29)))
                 {
-                    obj.FechaFinContrato = new Nullable<DateTime>(_reader.GetDateTime(29));
+                    obj.FechaFinContrato = _reader.GetDateTime(29);
                 }
                 if (!(_reader.IsDBNull(30)))
                 {
@@ -368,7 +368,7 @@ namespace net.ralbezo.spring.planilla.dao.impl
                 }
                 if (!(_reader.IsDBNull(31)))
                 {
-                    obj.TipoHorario = new Nullable<int>(_reader.GetInt32(31));
+                    obj.TipoHorario = _reader.GetInt32(31);
                 }
                 if (!(_reader.IsDBNull(32)))
                 {
@@ -385,7 +385,7 @@ namespace net.ralbezo.spring.planilla.dao.impl
                 }
                 if (!(_reader.IsDBNull(35)))
                 {
-                    obj.organigramaCodigo = new Nullable<int>(_reader.GetInt32(35));
+                    obj.organigramaCodigo = _reader.GetInt32(35);
                 }
 
                 if (!(_reader.IsDBNull(36)))
