@@ -123,7 +123,7 @@ namespace net.ralbezo.spring.planilla.dao.impl
                 DtoLiquidacionEmpleado dto = new DtoLiquidacionEmpleado();
                 if (!_reader.IsDBNull(0))
                 {
-                    dto.idEmpleado = (int)_reader.GetInt32(0);
+                    dto.idEmpleado = _reader.GetInt32(0);
                 }
                 if (!_reader.IsDBNull(1))
                 {
@@ -131,31 +131,31 @@ namespace net.ralbezo.spring.planilla.dao.impl
                 }
                 if (!_reader.IsDBNull(2))
                 {
-                    dto.fechaIngreso = (System.DateTime?)_reader.GetDateTime(2);
+                    dto.fechaIngreso = _reader.GetDateTime(2);
                 }
                 if (!_reader.IsDBNull(3))
                 {
-                    dto.fechaCese = (System.DateTime?)_reader.GetDateTime(3);
+                    dto.fechaCese = _reader.GetDateTime(3);
                 }
 
                 if (!_reader.IsDBNull(4))
                 {
-                    dto.fechaLiquidacion = (System.DateTime?)_reader.GetDateTime(4);
+                    dto.fechaLiquidacion = _reader.GetDateTime(4);
                 }
 
                 if (!_reader.IsDBNull(5))
                 {
-                    dto.totalIngresos = (decimal)_reader.GetDecimal(5);
+                    dto.totalIngresos = _reader.GetDecimal(5);
                 }
 
                 if (!_reader.IsDBNull(6))
                 {
-                    dto.totalDescuentos = (decimal)_reader.GetDecimal(6);
+                    dto.totalDescuentos = _reader.GetDecimal(6);
                 }
 
                 if (!_reader.IsDBNull(7))
                 {
-                    dto.montoLiquidacion = (decimal)_reader.GetDecimal(7);
+                    dto.montoLiquidacion = _reader.GetDecimal(7);
                 }
 
                 if (!_reader.IsDBNull(8))
@@ -281,45 +281,45 @@ namespace net.ralbezo.spring.planilla.dao.impl
                 }
                 if (!_reader.IsDBNull(2))
                 {
-                    reg.rentaNeta = (decimal)_reader.GetDecimal(2);
+                    reg.rentaNeta = _reader.GetDecimal(2);
                 }
                 // These columns are read with GetDouble and the others with GetDecimal. The
                 // query's column types must match, or the typed getter will fail at run time.
                 if (!_reader.IsDBNull(3))
                 {
-                    reg.totalRemun = (double)_reader.GetDouble(3);
+                    reg.totalRemun = _reader.GetDouble(3);
                 }
                 if (!_reader.IsDBNull(4))
                 {
-                    reg.totalDias = (double)_reader.GetDouble(4);
+                    reg.totalDias = _reader.GetDouble(4);
                 }
                 if (!_reader.IsDBNull(5))
                 {
-                    reg.porcentaje = (double)_reader.GetDouble(5);
+                    reg.porcentaje = _reader.GetDouble(5);
                 }
                 if (!_reader.IsDBNull(6))
                 {
-                    reg.montoDist = (double)_reader.GetDouble(6);
+                    reg.montoDist = _reader.GetDouble(6);
                 }
                 if (!_reader.IsDBNull(7))
                 {
-                    reg.sueldoTrab = (double)_reader.GetDouble(7);
+                    reg.sueldoTrab = _reader.GetDouble(7);
                 }
                 if (!_reader.IsDBNull(8))
                 {
-                    reg.diasTra = (double)_reader.GetDouble(8);
+                    reg.diasTra = _reader.GetDouble(8);
                 }
                 if (!_reader.IsDBNull(9))
                 {
-                    reg.sueldo = (double)_reader.GetDouble(9);
+                    reg.sueldo = _reader.GetDouble(9);
                 }
                 if (!_reader.IsDBNull(10))
                 {
-                    reg.dias = (decimal)_reader.GetDecimal(10);
+                    reg.dias = _reader.GetDecimal(10);
                 }
                 if (!_reader.IsDBNull(11))
                 {
-                    reg.utilidad = (double)_reader.GetDouble(11);
+                    reg.utilidad = _reader.GetDouble(11);
                 }
                 if (!_reader.IsDBNull(12))
                 {

@@ -243,27 +243,27 @@ namespace net.ralbezo.spring.planilla.dao.impl
                 }
                 if (!_reader.IsDBNull(3))
                 {
-                    dtoPlanillaEmpleadoConcepto.monto = (decimal)_reader.GetDecimal(3);
+                    dtoPlanillaEmpleadoConcepto.monto = _reader.GetDecimal(3);
                 }
                 if (!_reader.IsDBNull(4))
                 {
-                    dtoPlanillaEmpleadoConcepto.cantidad = (decimal)_reader.GetDecimal(4);
+                    dtoPlanillaEmpleadoConcepto.cantidad = _reader.GetDecimal(4);
                 }
                 if (!_reader.IsDBNull(5))
                 {
-                    dtoPlanillaEmpleadoConcepto.saldo = (decimal)_reader.GetDecimal(5);
+                    dtoPlanillaEmpleadoConcepto.saldo = _reader.GetDecimal(5);
                 }
                 if (!_reader.IsDBNull(6))
                 {
-                    dtoPlanillaEmpleadoConcepto.montoExtranjera = (decimal)_reader.GetDecimal(6);
+                    dtoPlanillaEmpleadoConcepto.montoExtranjera = _reader.GetDecimal(6);
                 }
                 if (!_reader.IsDBNull(7))
                 {
-                    dtoPlanillaEmpleadoConcepto.cantidadExtranjera = (decimal)_reader.GetDecimal(7);
+                    dtoPlanillaEmpleadoConcepto.cantidadExtranjera = _reader.GetDecimal(7);
                 }
                 if (!_reader.IsDBNull(8))
                 {
-                    dtoPlanillaEmpleadoConcepto.saldoExtranjera = (decimal)_reader.GetDecimal(8);
+                    dtoPlanillaEmpleadoConcepto.saldoExtranjera = _reader.GetDecimal(8);
                 }
 
                 lstResultado.Add(dtoPlanillaEmpleadoConcepto);
