@@ -736,7 +736,7 @@ namespace net.ralbezo.spring.planilla.dao.impl
         {
             List<DtoTabla> lista = new List<DtoTabla>();
             List<ParametroPersistenciaGenerico> parametros = new List<ParametroPersistenciaGenerico>();
-            List<DtoTabla> lista2 = new List<DtoTabla>();
+            List<DtoTabla> listaResultado = new List<DtoTabla>();
 
             parametros.Add(new ParametroPersistenciaGenerico("p_empleado", ConstanteUtil.TipoDato.Numeric, filtro.idEmpleado));
             parametros.Add(new ParametroPersistenciaGenerico("p_compania", ConstanteUtil.TipoDato.Varchar, filtro.idCompaniaSocio));
@@ -771,14 +771,14 @@ namespace net.ralbezo.spring.planilla.dao.impl
                     // When SM5 qualifies, every SM row is kept, whatever code follows "SM".
                     if (sm5 != null)
                     {
-                        lista2.Add(dto);
+                        listaResultado.Add(dto);
                     }
                     else if (sm4 != null)
                     {
                         //SM5 NO
                         if (dto.Codigo != "SM5")
                         {
-                            lista2.Add(dto);
+                            listaResultado.Add(dto);
                         }
                     }
                     else if (sm3 != null)
@@ -787,7 +787,7 @@ namespace net.ralbezo.spring.planilla.dao.impl
                         //SM4 NO
                         if (dto.Codigo != "SM5" && dto.Codigo != "SM4")
                         {
-                            lista2.Add(dto);
+                            listaResultado.Add(dto);
                         }
                     }
                     else if (sm2 != null)
@@ -797,7 +797,7 @@ namespace net.ralbezo.spring.planilla.dao.impl
                         //SM3 NO
                         if (dto.Codigo != "SM5" && dto.Codigo != "SM4" && dto.Codigo != "SM3")
                         {
-                            lista2.Add(dto);
+                            listaResultado.Add(dto);
                         }
                     }
                     else
@@ -808,7 +808,7 @@ namespace net.ralbezo.spring.planilla.dao.impl
                         //SM2 NO
                         if (dto.Codigo != "SM5" && dto.Codigo != "SM4" && dto.Codigo != "SM3" && dto.Codigo != "SM2")
                         {
-                            lista2.Add(dto);
+                            listaResultado.Add(dto);
                         }
                     }
                 }
@@ -816,12 +816,12 @@ namespace net.ralbezo.spring.planilla.dao.impl
                 {
                     if (dto.Codigo == "NO0" && dto.FlagCalificacion == "S")
                     {
-                        lista2.Add(dto);
+                        listaResultado.Add(dto);
                     }
                 }
             }
 
-            return lista2;
+            return listaResultado;
         }
 
         public List<DtoTabla> listarProcesoParaBoleta(int idEmpleado, String idCompania)
