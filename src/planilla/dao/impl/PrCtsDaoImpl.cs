@@ -87,8 +87,8 @@ namespace net.ralbezo.spring.planilla.dao.impl
           
             // The count runs with the same parameter list as the page query, so both apply the
             // same filter. RegistroEncontrados is the full match count, not the page size. For
-            // example, 45 matches with a page size of 10 gives x = 45 and at most 10 DTOs.
-            Int32 x = contar("prcts.listarPorEmpleadoContar", parametros);
+            // example, 45 matches with a page size of 10 gives cantidad = 45 and at most 10 DTOs.
+            Int32 cantidad = contar("prcts.listarPorEmpleadoContar", parametros);
             _reader = listarConPaginacion(paginacion, parametros, "prcts.listarPorEmpleadoPaginacion");
             
             // Columns are read by ordinal, so the select list of
@@ -116,7 +116,7 @@ namespace net.ralbezo.spring.planilla.dao.impl
             }
             this.dispose();
             
-            paginacion.RegistroEncontrados = x;
+            paginacion.RegistroEncontrados = cantidad;
             paginacion.ListaResultado = lista;
             return paginacion;
         }

@@ -87,7 +87,7 @@ namespace net.ralbezo.spring.planilla.dao.impl
 
             // The count shares the page query's parameters, so RegistroEncontrados is the total
             // across all pages, not the number of rows read below.
-            Int32 x = contar("prcuentacorriente.listarCuentaCorrienteContar", parametros);
+            Int32 cantidad = contar("prcuentacorriente.listarCuentaCorrienteContar", parametros);
             _reader = listarConPaginacion(paginacion, parametros, "prcuentacorriente.listarCuentaCorrientePaginacion");
             // The paged query must return 15 columns in this order: text, integer, text, text, two
             // dates, two text, three decimals, two text, an integer and text.
@@ -113,7 +113,7 @@ namespace net.ralbezo.spring.planilla.dao.impl
             }
             this.dispose();
 
-            paginacion.RegistroEncontrados = x;
+            paginacion.RegistroEncontrados = cantidad;
             paginacion.ListaResultado = resultados;
             return paginacion;
         }
