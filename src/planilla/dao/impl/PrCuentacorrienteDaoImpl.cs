@@ -62,8 +62,7 @@ namespace net.ralbezo.spring.planilla.dao.impl
             // Ordering by Periodo returns the statement lines in period order. Nothing runs
             // against the database until ToList.
             criteria = criteria.OrderBy(p => p.Periodo);
-            List<PrCuentacorriente> resultado = criteria.ToList();
-            return resultado;
+            return criteria.ToList();
       }
   
         /// <summary>

@@ -151,8 +151,7 @@ namespace net.ralbezo.spring.planilla.dao.impl
         public List<PrVacacionperiodo> wfInitListarPorEmpleado(UsuarioActual usuarioActual)
         {
             // These defaults are passed unchanged to wfPrepararPeriodos.
-            int par_diasDefecto = 0;
-            int dias_Defecto = par_diasDefecto;
+            int dias_Defecto = 0;
             String par_periododesdeDerecho = "999999";
             List<PrVacacionperiodo> listadwPeriodo =
                                 listarVacacionPeriodo(Int32.Parse(usuarioActual.PersonaCodigo), usuarioActual.CompaniaCodigo);
