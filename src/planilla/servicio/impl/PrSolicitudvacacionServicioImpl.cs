@@ -29,7 +29,7 @@ namespace net.ralbezo.spring.planilla.servicio.impl
         {
             // The logger category is the runtime type's namespace and name, so a subclass logs
             // under its own name.
-            logger = (ILogger)_servicioProveedor.GetService<ILoggerFactory>().CreateLogger(base.GetType().Namespace + "." + base.GetType().Name);
+            logger = _servicioProveedor.GetService<ILoggerFactory>().CreateLogger(base.GetType().Namespace + "." + base.GetType().Name);
             prSolicitudvacacionDao = servicioProveedor.GetService<PrSolicitudvacacionDaoImpl> ();
 			this.validar = servicioProveedor.GetService<PrSolicitudvacacionServicioValidar>();
         }

@@ -24,7 +24,7 @@ namespace net.ralbezo.spring.planilla.servicio.impl
 
         public PrVacacionpagoServicioImpl(IServiceProvider _servicioProveedor, IHttpContextAccessor _httpContextAccessor) : base(_servicioProveedor, _httpContextAccessor)
         {
-            logger = (ILogger)_servicioProveedor.GetService<ILoggerFactory>().CreateLogger(base.GetType().Namespace + "." + base.GetType().Name);
+            logger = _servicioProveedor.GetService<ILoggerFactory>().CreateLogger(base.GetType().Namespace + "." + base.GetType().Name);
             prVacacionpagoDao = servicioProveedor.GetService<PrVacacionpagoDaoImpl> ();
 			this.validar = servicioProveedor.GetService<PrVacacionpagoServicioValidar>();
         }

@@ -26,7 +26,7 @@ namespace net.ralbezo.spring.planilla.servicio.impl
 
         public PrVacacionperiodoServicioImpl(IServiceProvider _servicioProveedor, IHttpContextAccessor _httpContextAccessor) : base(_servicioProveedor, _httpContextAccessor)
         {
-            logger = (ILogger)_servicioProveedor.GetService<ILoggerFactory>().CreateLogger(base.GetType().Namespace + "." + base.GetType().Name);
+            logger = _servicioProveedor.GetService<ILoggerFactory>().CreateLogger(base.GetType().Namespace + "." + base.GetType().Name);
             prVacacionperiodoDao = servicioProveedor.GetService<PrVacacionperiodoDaoImpl> ();
 			this.validar = servicioProveedor.GetService<PrVacacionperiodoServicioValidar>();
         }

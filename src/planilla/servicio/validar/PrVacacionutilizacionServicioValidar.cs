@@ -23,7 +23,7 @@ public class PrVacacionutilizacionServicioValidar : GenericoServicioValidar
     public PrVacacionutilizacionServicioValidar(IServiceProvider _servicioProveedor, IHttpContextAccessor _httpContextAccessor) : base(_servicioProveedor, _httpContextAccessor)
     {
         this.logger = this.servicioProveedor.GetService<ILoggerFactory>().CreateLogger(this.GetType().Namespace + "." + this.GetType().Name);
-        this.prVacacionutilizacionDao = (PrVacacionutilizacionDaoImpl)this.servicioProveedor.GetService<PrVacacionutilizacionDaoImpl>();
+        this.prVacacionutilizacionDao = this.servicioProveedor.GetService<PrVacacionutilizacionDaoImpl>();
     }
 
     /// <summary>
@@ -183,7 +183,7 @@ PrVacacionutilizacion bean)
     public List<MensajeUsuario> coreEliminar(UsuarioActual usuarioActual,
     PrVacacionutilizacionPk pk)
     {
-        PrVacacionutilizacion bean = (PrVacacionutilizacion)this.prVacacionutilizacionDao.obtenerPorId(pk);
+        PrVacacionutilizacion bean = this.prVacacionutilizacionDao.obtenerPorId(pk);
         return this.coreEliminar(usuarioActual, bean);
     }
 
