@@ -49,8 +49,7 @@ namespace net.ralbezo.spring.planilla
 
 		[HttpPost("[action]")]
 		public JsonResult imprimirUtilidad([FromBody] FiltroPaginacionLiquidacion filtro) {
-			string respuestaEnvio = null;
-			respuestaEnvio = this.prLiquidacionempleadoServicio.generarFormatoUtilidad(base.getUsuarioActual(),filtro, ConstanteReporte.FormatoSalia.HTML);
+			string respuestaEnvio = this.prLiquidacionempleadoServicio.generarFormatoUtilidad(base.getUsuarioActual(),filtro, ConstanteReporte.FormatoSalia.HTML);
 			return Json(new { respuestaEnvio });
 		}
 

@@ -39,8 +39,7 @@ namespace net.ralbezo.spring.planilla.servicio.impl {
         }
 
         public string generarReporte(UsuarioActual usuario, PrCtsPk pk, ConstanteReporte.FormatoSalia formatoSalida) {
-            DtoReporteParametro reporteParametro = null;
-            reporteParametro = new DtoReporteParametro(ConstanteReporte.APLICACION_CODIGO_SPRINGNET, ConstanteReporte.CODIGO_REPORTE_CTS);
+            DtoReporteParametro reporteParametro = new DtoReporteParametro(ConstanteReporte.APLICACION_CODIGO_SPRINGNET, ConstanteReporte.CODIGO_REPORTE_CTS);
             reporteParametro.FormatoSalida = formatoSalida;
             List<ParametroPersistenciaGenerico> parametroList = new List<ParametroPersistenciaGenerico>();
 

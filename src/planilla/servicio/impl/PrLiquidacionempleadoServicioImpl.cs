@@ -59,8 +59,7 @@ namespace net.ralbezo.spring.planilla.servicio.impl
         public string generarFormato(PrLiquidacionempleadoPk pk, FormatoSalia formatoSalida)
         {
 
-            DtoReporteParametro reporteParametro = null;
-            reporteParametro = new DtoReporteParametro(ConstanteReporte.APLICACION_CODIGO_SPRINGNET, ConstanteReporte.CODIGO_REPORTE_LIQUIDACION);
+            DtoReporteParametro reporteParametro = new DtoReporteParametro(ConstanteReporte.APLICACION_CODIGO_SPRINGNET, ConstanteReporte.CODIGO_REPORTE_LIQUIDACION);
             reporteParametro.FormatoSalida = formatoSalida;
 
             StringBuilder sb = new StringBuilder("");
@@ -96,8 +95,7 @@ namespace net.ralbezo.spring.planilla.servicio.impl
             const int CONSTANTE_100 = 100;
             const int CONSTANTE_2 = 2;
 
-            DtoReporteParametro reporteParametro = null;
-            reporteParametro = new DtoReporteParametro(ConstanteReporte.APLICACION_CODIGO_SPRINGNET, ConstanteReporte.CODIGO_REPORTE_UTILIDAD);
+            DtoReporteParametro reporteParametro = new DtoReporteParametro(ConstanteReporte.APLICACION_CODIGO_SPRINGNET, ConstanteReporte.CODIGO_REPORTE_UTILIDAD);
             reporteParametro.FormatoSalida = formatoSalida;
 
             StringBuilder sb = new StringBuilder("");

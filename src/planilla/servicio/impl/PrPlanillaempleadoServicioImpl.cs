@@ -64,8 +64,7 @@ namespace net.ralbezo.spring.planilla.servicio.impl
         }
         public List<DtoTabla> listarPeriodoPorEmpleadoProcesadoAprobadoParametroAnio(int idEmpleado)
         {
-            string anioInicio=null;
-            anioInicio = prPlanillaempleadoDao.parametroObtenerValorCadena("PERINIBOLE", "PR");
+            string anioInicio = prPlanillaempleadoDao.parametroObtenerValorCadena("PERINIBOLE", "PR");
             return prPlanillaempleadoDao.listarPeriodoPorEmpleadoProcesadoAprobadoParametroAnio(idEmpleado, anioInicio);
         }
         public List<DtoPlanillaEmpleado> listarPlanilla(FiltroPlanillaEmpleado filtro)
@@ -75,8 +74,7 @@ namespace net.ralbezo.spring.planilla.servicio.impl
 
         public string generarFormato(PrPlanillaempleadoPk pk, ConstanteReporte.FormatoSalia formatoSalida, UsuarioActual usuario)
         {
-            DtoReporteParametro reporteParametro = null;
-            reporteParametro = new DtoReporteParametro(ConstanteReporte.APLICACION_CODIGO_SPRINGNET, ConstanteReporte.CODIGO_REPORTE_BOLETA);
+            DtoReporteParametro reporteParametro = new DtoReporteParametro(ConstanteReporte.APLICACION_CODIGO_SPRINGNET, ConstanteReporte.CODIGO_REPORTE_BOLETA);
             reporteParametro.FormatoSalida = formatoSalida;
 
             List<ParametroPersistenciaGenerico> parametroPersistenciaGenerico = new List<ParametroPersistenciaGenerico>();
