@@ -77,7 +77,6 @@ namespace net.ralbezo.spring.planilla.servicio.impl
                 }
             }
 
-            string reporteBase;
             if (dto != null)
             {
                 listaParametro.Add(new ParametroPersistenciaGenerico("p_ejercicio_gravable", ConstanteUtil.TipoDato.String, dto.ejercicioFiscal));
@@ -154,8 +153,7 @@ namespace net.ralbezo.spring.planilla.servicio.impl
                 
             }
 
-            reporteBase = syReporteServicio.ejecutarReporteComoBase64(null, reporteParametro, listaParametro);
-            return reporteBase;
+            return syReporteServicio.ejecutarReporteComoBase64(null, reporteParametro, listaParametro);
         }
 
         public string obtenerNombreDepartamento(){

@@ -180,9 +180,7 @@ namespace net.ralbezo.spring.planilla.servicio.impl
             // date at the start of the call.
             parametros.Add(new ParametroPersistenciaGenerico("p_fecha", ConstanteUtil.TipoDato.CLC, fechaStr));
 
-            string reporteStr = syReporteServicio.ejecutarReporteComoBase64(null, reporteParametro, parametros);
-
-            return reporteStr;
+            return syReporteServicio.ejecutarReporteComoBase64(null, reporteParametro, parametros);
         }
 
         public List<DtoTabla> obtenerUtilidadPeriodo(UsuarioActual usuarioActual)
@@ -204,8 +202,7 @@ namespace net.ralbezo.spring.planilla.servicio.impl
 
             int anioPlanilla = Convert.ToInt32(idPeriodo.Substring(0, 4));
 
-            String anioEjercicio = (anioPlanilla - 1).ToString();
-            return anioEjercicio;
+            return (anioPlanilla - 1).ToString();
         }
 
     }

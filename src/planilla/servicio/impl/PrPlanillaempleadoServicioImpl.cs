@@ -359,8 +359,7 @@ namespace net.ralbezo.spring.planilla.servicio.impl
                 }
             }
             parametroPersistenciaGenerico.Add(new ParametroPersistenciaGenerico("p_dso", ConstanteUtil.TipoDato.CADENA, UDecimal.obtenerMonto2Decimales(obtenerDSO(pk.Empleado, pk.Periodo, pk.Tipoproceso, "2905", usuario))));
-            string result = syReporteServicio.ejecutarReporteComoBase64(null, reporteParametro, parametroPersistenciaGenerico);
-            return result;
+            return syReporteServicio.ejecutarReporteComoBase64(null, reporteParametro, parametroPersistenciaGenerico);
             
         }
         private decimal? obtenerDSO(int? empleado, string periodo, string tipoproceso, string v, UsuarioActual usuario)
