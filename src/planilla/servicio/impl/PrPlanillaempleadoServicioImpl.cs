@@ -211,10 +211,10 @@ namespace net.ralbezo.spring.planilla.servicio.impl
                     parametroPersistenciaGenerico.Add(new ParametroPersistenciaGenerico("p_vacaciones_hasta", ConstanteUtil.TipoDato.CADENA, dtoBoletaEmpleado.vacacionHasta.HasValue ? dtoBoletaEmpleado.vacacionHasta.Value.ToString("dd/MM/yyyy") : ""));
                     parametroPersistenciaGenerico.Add(new ParametroPersistenciaGenerico("p_periodo_vacacion", ConstanteUtil.TipoDato.CADENA, dtoBoletaEmpleado.periodoinicio + " - " + dtoBoletaEmpleado.periodofin));
   
-                    decimal? DNIC = prPlanillaempleadoDao.parametroObtenerValorInteger("RESPONSBOL", "PR", ((UsuarioSeguridad)usuario).CompaniaCodigo.Substring(0, 6));
-                    if (DNIC != null)
+                    decimal? codigoResponsable = prPlanillaempleadoDao.parametroObtenerValorInteger("RESPONSBOL", "PR", ((UsuarioSeguridad)usuario).CompaniaCodigo.Substring(0, 6));
+                    if (codigoResponsable != null)
                     {
-                        DtoEmpleadoBasico responsable = prPlanillaempleadoDao.obtenerDatosBasicosDelResponsable(Convert.ToInt32(DNIC), ((UsuarioSeguridad)usuario).CompaniaCodigo);
+                        DtoEmpleadoBasico responsable = prPlanillaempleadoDao.obtenerDatosBasicosDelResponsable(Convert.ToInt32(codigoResponsable), ((UsuarioSeguridad)usuario).CompaniaCodigo);
                         if (responsable != null)
                         {
                             parametroPersistenciaGenerico.Add(new ParametroPersistenciaGenerico("p_nombre_responsable", ConstanteUtil.TipoDato.CADENA, responsable.PersonaNombre));
@@ -362,14 +362,14 @@ namespace net.ralbezo.spring.planilla.servicio.impl
             return syReporteServicio.ejecutarReporteComoBase64(null, reporteParametro, parametroPersistenciaGenerico);
             
         }
-        private decimal? obtenerDSO(int? empleado, string periodo, string tipoproceso, string v, UsuarioActual usuario)
+        private decimal? obtenerDSO(int? empleado, string periodo, string tipoproceso, string concepto, UsuarioActual usuario)
         {
             PrPlanillaempleadoconceptoPk pkcc = new PrPlanillaempleadoconceptoPk();
             pkcc.Periodo = periodo;
             pkcc.Empleado = empleado;
             pkcc.Tipoproceso = tipoproceso;
             pkcc.Companiasocio = ((UsuarioSeguridad)usuario).CompaniaCodigo;
-            pkcc.Concepto = v;
+            pkcc.Concepto = concepto;
             pkcc.Tipoplanilla = "EM";
             PrPlanillaempleadoconcepto dtoConcepto = new PrPlanillaempleadoconcepto();
             dtoConcepto = prPlanillaempleadoconceptoDao.obtenerPorId(pkcc);
