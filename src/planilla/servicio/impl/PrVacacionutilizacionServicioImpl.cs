@@ -35,7 +35,7 @@ namespace net.ralbezo.spring.planilla.servicio.impl
             return this.prVacacionutilizacionDao.obtenerPorId(id);
         }
 
-        public PrVacacionutilizacion obtenerPorId(Nullable<int> empleado, String companiasocio, Nullable<int> numeroperiodo, Nullable<int> secuencia)
+        public PrVacacionutilizacion obtenerPorId(int? empleado, String companiasocio, int? numeroperiodo, int? secuencia)
         {
             return this.prVacacionutilizacionDao.obtenerPorId(empleado, companiasocio, numeroperiodo, secuencia);
         }
@@ -95,7 +95,7 @@ namespace net.ralbezo.spring.planilla.servicio.impl
             return coreAnular(usuarioActual, bean);
         }
 
-        public PrVacacionutilizacion coreAnular(UsuarioActual usuarioActual, Nullable<int> empleado, String companiasocio, Nullable<int> numeroperiodo, Nullable<int> secuencia)
+        public PrVacacionutilizacion coreAnular(UsuarioActual usuarioActual, int? empleado, String companiasocio, int? numeroperiodo, int? secuencia)
         {
             // Key arguments go in the order empleado, companiasocio, numeroperiodo, secuencia,
             // matching the PK constructor.
@@ -121,7 +121,7 @@ namespace net.ralbezo.spring.planilla.servicio.impl
             coreEliminar(usuarioActual, bean);
         }
 
-        public void coreEliminar(UsuarioActual usuarioActual, Nullable<int> empleado, String companiasocio, Nullable<int> numeroperiodo, Nullable<int> secuencia)
+        public void coreEliminar(UsuarioActual usuarioActual, int? empleado, String companiasocio, int? numeroperiodo, int? secuencia)
         {
             coreEliminar(usuarioActual, new PrVacacionutilizacionPk(empleado, companiasocio, numeroperiodo, secuencia));
         }
