@@ -76,10 +76,10 @@ namespace net.ralbezo.spring.planilla.dao.impl
 
             while (_reader.Read())
             {
-                int companyOwner = _reader.GetInt32(0);
-                decimal empleado = _reader.GetDecimal(1);
-                int numeroperiodo = _reader.GetInt32(2);
-                decimal dias = _reader.GetDecimal(3);
+                int numeroPeriodo = _reader.GetInt32(0);
+                decimal derecho = _reader.GetDecimal(1);
+                int anio = _reader.GetInt32(2);
+                decimal pendientes = _reader.GetDecimal(3);
                 List<DtoRangoAprobado> lstDtoRangoAprobado = new List<DtoRangoAprobado>();
                 List<int> Columns = new List<int>();
 
@@ -94,7 +94,7 @@ namespace net.ralbezo.spring.planilla.dao.impl
                     Columns.Add(7);
                 }
 
-                DtoPeriodoVacacional pv = new DtoPeriodoVacacional(companyOwner, numeroperiodo, dias, empleado, lstDtoRangoAprobado, Columns);
+                DtoPeriodoVacacional pv = new DtoPeriodoVacacional(numeroPeriodo, anio, pendientes, derecho, lstDtoRangoAprobado, Columns);
                 lstPeriodovacacional.Add(pv);
             }
             dispose();
