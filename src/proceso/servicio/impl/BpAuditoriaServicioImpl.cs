@@ -118,8 +118,7 @@ namespace net.ralbezo.spring.proceso.servicio.impl
             byte[] datos;
             var nombreArchivo = "Reporte de Auditoria" + UFechaHora.obtenerNombreScat() + ".xlsx";
             var direccionArchivo = @"Archivos/Excel/" + nombreArchivo;
-            FileInfo fileInfo = null;
-            fileInfo = new FileInfo(Path.Combine("Archivos/Excel/" + nombreArchivo));
+            FileInfo fileInfo = new FileInfo(Path.Combine("Archivos/Excel/" + nombreArchivo));
 
             using (ExcelPackage package = new ExcelPackage(fileInfo))
             {
@@ -187,10 +186,9 @@ namespace net.ralbezo.spring.proceso.servicio.impl
 
             var nombreArchivo = "Reporte de Vacaciones" + UFechaHora.obtenerNombreScat() + ".xlsx";
             var direccionArchivo = @"Archivos/Excel/" + nombreArchivo;
-            FileInfo fileInfo = null;
             // The file is saved under the folder set in "Copia:Ruta". The returned string uses the
             // fixed "Archivos/Excel/" prefix instead.
-            fileInfo = new FileInfo(Path.Combine(configuration["Copia:Ruta"], "Excel/" + nombreArchivo));
+            FileInfo fileInfo = new FileInfo(Path.Combine(configuration["Copia:Ruta"], "Excel/" + nombreArchivo));
             fileInfo.Directory.Create();
 
             using (ExcelPackage package = new ExcelPackage(fileInfo))
