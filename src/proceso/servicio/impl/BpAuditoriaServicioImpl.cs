@@ -88,8 +88,7 @@ namespace net.ralbezo.spring.proceso.servicio.impl
 
             // The sequence is keyed on process, function and person, so IdPersona must already
             // hold its final value here.
-            int? maxSecuencia = bpAuditoriaDao.generarIdSecuencia(idProceso, idFuncionalidad, auditoria.IdPersona);
-            auditoria.IdSecuencia = maxSecuencia;
+            auditoria.IdSecuencia = bpAuditoriaDao.generarIdSecuencia(idProceso, idFuncionalidad, auditoria.IdPersona);
             auditoria.IdPeriodo = idPeriodo;
             // Creation and modification times are read separately, so they can differ by a few
             // ticks.
